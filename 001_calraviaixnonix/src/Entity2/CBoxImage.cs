@@ -1,0 +1,26 @@
+using System.Drawing;
+
+
+namespace calravia.ixnonix.Entity2
+{
+    /// <summary>
+    /// Image cell. Its own imgName hides the base one: the image name goes in this class, and the
+    /// background colour goes in the base field.
+    /// </summary>
+    class CBoxImage : CBox
+    {
+        private string imgName;
+        private Image img;
+
+        public string ImgName { get { return imgName; } }
+        public Image Img { get { return img; } }
+		
+        public CBoxImage(string imgName, string backColor)
+        {
+            this.imgName = imgName;
+            // Written through base because this class's imgName field hides the inherited one.
+            base.imgName = backColor;
+        }
+    }
+
+}

@@ -1,0 +1,9 @@
+namespace calravia.ixnonix
+{
+	public class  PanelBox : PanelEx
+	{
+		public PanelBox()
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace calravia.ixnonix
+{
+    class PanelCBox : PanelBox
+    {
+
+        public PanelCBox()
+        {
+        }
+    }
+}

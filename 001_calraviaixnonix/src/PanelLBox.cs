@@ -1,0 +1,10 @@
+namespace calravia.ixnonix
+{
+
+    class PanelLBox : PanelBox
+    {
+        public PanelLBox()
+        {
+        }
+    }
+}
