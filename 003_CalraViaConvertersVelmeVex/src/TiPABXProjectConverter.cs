@@ -254,7 +254,7 @@ namespace CalraVia.Converters.VelmeVex
                                             // the copy below can find it by index.
                                             if (IsDestinationWithMoreLevels(GFNodeName, item.NewFieldName, out uniqueNodeName))
                                             {
-                                                destinationNode = GetNode(newXmlConfFile, destinationNode, GFdNodeXPath + "/" + uniqueNodeName, node.NodeType, indexChildElement);
+                                                destinationNode = GetNode(newXmlConfFile, newXmlConfFile.DocumentElement, GFdNodeXPath + "/" + uniqueNodeName, node.NodeType, indexChildElement);
                                             }
                                             indexChildElement++;
                                             if (newXmlConfFile.SelectNodes(GFdNodeXPath).Count == xmlNodeList.Count)
@@ -1115,16 +1115,7 @@ namespace CalraVia.Converters.VelmeVex
                         for (int i = 0; i < xmlNodeList.Count; i++)
                         {
                             xmlTempNode = xmlNodeList.Item(i).SelectSingleNode("l_der");
-                            if (listOldLoc.Contains(xmlTempNode.InnerText))
-                            {
-                                // reset the urban line assignments of the kept derived
-                                if (urbLineChanged)
-                                {
-                                    xmlNodeList.Item(i).SelectSingleNode("linee_urb_in").InnerXml = String.Empty;
-                                    xmlNodeList.Item(i).SelectSingleNode("linee_urb_out").InnerXml = String.Empty;
-                                }
-                            }
-                            else
+                            if (!listOldLoc.Contains(xmlTempNode.InnerText))
                             {
                                 // the loc reference number not exist, remove the node
                                 xmlTempNode.ParentNode.ParentNode.RemoveChild(xmlTempNode.ParentNode);
@@ -1159,6 +1150,13 @@ namespace CalraVia.Converters.VelmeVex
                 {
                     foreach (XmlNode item in xmlScenarioNodeList)
                     {
+                        // reset the urban line assignments of the kept derived
+                        foreach (XmlNode derNode in item.SelectNodes(XPathOldRelScenDerNode))
+                        {
+                            derNode.SelectSingleNode("linee_urb_in").InnerXml = String.Empty;
+                            derNode.SelectSingleNode("linee_urb_out").InnerXml = String.Empty;
+                        }
+
                         xmlNodeList = item.SelectNodes(XPathOldRelScenLinUrbNode);
 
                         for (int i = 0; i < xmlNodeList.Count; i++)
