@@ -74,7 +74,7 @@ namespace Janus.Windows.GridEX
             set
             {
                 _columnAutoResize = value;
-                AutoSizeColumnsMode = value ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                FitColumns();
             }
         }
 
@@ -293,6 +293,7 @@ namespace Janus.Windows.GridEX
             AutoSizeRowsMode = wrap ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             SyncRowCount();
             _position = position;
+            FitColumns();
         }
 
         internal void ApplyColumn(GridEXColumn column)
@@ -308,6 +309,7 @@ namespace Janus.Windows.GridEX
                 return;
             }
             Configure(column, shown);
+            FitColumns();
         }
 
         internal void ApplySort(GridEXTable table)
@@ -346,6 +348,28 @@ namespace Janus.Windows.GridEX
                 }
             }
             Invalidate();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitColumns();
+        }
+
+        /// <summary>With ColumnAutoResize, shares the client width among the visible columns in proportion to their Width.</summary>
+        private void FitColumns()
+        {
+            if (!_columnAutoResize)
+            {
+                return;
+            }
+            List<DataGridViewColumn> shown = base.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+            int total = shown.Sum(c => Math.Max(ColumnAt(c.Index).Width, 1));
+            int room = ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 2;
+            foreach (DataGridViewColumn column in shown)
+            {
+                column.Width = Math.Max(room * Math.Max(ColumnAt(column.Index).Width, 1) / total, column.MinimumWidth);
+            }
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
@@ -399,13 +423,13 @@ namespace Janus.Windows.GridEX
             }
         }
 
-        protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
-            base.OnCurrentCellDirtyStateChanged(e);
+            base.OnCellContentClick(e);
             // A check box is written as soon as it is clicked.
-            if (IsCurrentCellDirty && CurrentCell is DataGridViewCheckBoxCell)
+            if (IsCurrentCellInEditMode && CurrentCell is DataGridViewCheckBoxCell)
             {
-                CommitEdit(DataGridViewDataErrorContexts.Commit);
+                EndEdit();
             }
         }
 
@@ -544,7 +568,6 @@ namespace Janus.Windows.GridEX
             shown.Visible = column.Visible;
             shown.ReadOnly = column.EditType == EditType.NoEdit || (column.Property != null && column.Property.IsReadOnly);
             shown.Width = Math.Max(column.Width, shown.MinimumWidth);
-            shown.FillWeight = Math.Min(Math.Max(column.Width, 1), 2000);
             shown.Resizable = column.AllowSize ? DataGridViewTriState.True : DataGridViewTriState.False;
             shown.SortMode = column.AllowSort ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
             shown.DefaultCellStyle.Alignment = Alignment(column.TextAlignment);
