@@ -107,9 +107,18 @@ namespace Janus.Windows.GridEX
             }
         }
 
+        /// <summary>The current cell's column; before a cell is current, the first visible column of the current row.</summary>
         public GridEXColumn CurrentColumn
         {
-            get { return CurrentCell == null ? null : ColumnAt(CurrentCell.ColumnIndex); }
+            get
+            {
+                if (CurrentCell != null)
+                {
+                    return ColumnAt(CurrentCell.ColumnIndex);
+                }
+                DataGridViewColumn first = base.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                return GetRow() == null || first == null ? null : ColumnAt(first.Index);
+            }
         }
 
         public GridEXSelectedItemCollection SelectedItems

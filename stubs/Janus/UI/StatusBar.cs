@@ -78,12 +78,6 @@ namespace Janus.Windows.UI.StatusBar
             set { _label.Width = value; }
         }
 
-        public bool Visible
-        {
-            get { return _label.Available; }
-            set { _label.Available = value; }
-        }
-
         public StatusBarPanelAutoSize AutoSize
         {
             get { return _autoSize; }
