@@ -37,8 +37,6 @@ namespace Janus.Windows.GridEX
             base.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             MultiSelect = false;
             BackgroundColor = SystemColors.Window;
-            GroupByBoxVisible = true;
-            AllowDelete = InheritableBoolean.Default;
             _rootTable = new GridEXTable(this);
             _selectedItems = new GridEXSelectedItemCollection(this);
         }
@@ -336,11 +334,11 @@ namespace Janus.Windows.GridEX
                 bool descending = key.SortOrder == SortOrder.Descending;
                 if (sorted == null)
                 {
-                    sorted = descending ? _rows.OrderByDescending(value, ValueComparer.Instance) : _rows.OrderBy(value, ValueComparer.Instance);
+                    sorted = descending ? _rows.OrderByDescending(value, Comparer<object>.Default) : _rows.OrderBy(value, Comparer<object>.Default);
                 }
                 else
                 {
-                    sorted = descending ? sorted.ThenByDescending(value, ValueComparer.Instance) : sorted.ThenBy(value, ValueComparer.Instance);
+                    sorted = descending ? sorted.ThenByDescending(value, Comparer<object>.Default) : sorted.ThenBy(value, Comparer<object>.Default);
                 }
             }
             List<GridEXRow> rows = sorted.ToList();
@@ -622,17 +620,6 @@ namespace Janus.Windows.GridEX
                 }
             }
             return list.Count > 0 && list[0] != null ? TypeDescriptor.GetProperties(list[0]) : new PropertyDescriptorCollection(null);
-        }
-
-        /// <summary>Orders cell values: nulls first, then by their own comparison.</summary>
-        private class ValueComparer : IComparer<object>
-        {
-            internal static readonly ValueComparer Instance = new ValueComparer();
-
-            public int Compare(object x, object y)
-            {
-                return Comparer.Default.Compare(x, y);
-            }
         }
     }
 }
