@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+
+using CalraVia.Core.Utils;
+
+namespace calravia.TiPABX.Managers
+{
+    /// <summary>
+    /// Gives the path of each application folder. Every folder lies under one base folder, set by
+    /// Init (Program.Main passes the program folder, or the folder named by the TIPABX_FOLDER
+    /// setting).
+    /// </summary>
+    static class AppFolderManager
+    {
+        private static string _baseFolder;
+
+        private static Dictionary<FolderType, string> _folders = new Dictionary<FolderType, string>();
+
+        /// <summary>
+        /// Sets the base folder and creates the working folders that don't exist yet.
+        /// </summary>
+        internal static void Init(string baseFolder)
+        {
+            _baseFolder = baseFolder;
+
+            _folders.Clear();
+            _folders.Add(FolderType.systemFolder, Path.Combine(baseFolder, "system"));
+            _folders.Add(FolderType.temporaryFolder, Path.Combine(baseFolder, "tmp"));
+            _folders.Add(FolderType.nationFolders, Path.Combine(baseFolder, "nations"));
+            _folders.Add(FolderType.schemaFolders, Path.Combine(baseFolder, "schemas"));
+            _folders.Add(FolderType.courtesyMusicFolder, Path.Combine(baseFolder, "music"));
+            _folders.Add(FolderType.courtMusTmpFolder, Path.Combine(baseFolder, "musicTmp"));
+
+            foreach (string folder in _folders.Values)
+            {
+                if (!Directory.Exists(folder))
+                    Directory.CreateDirectory(folder);
+            }
+        }
+
+        internal static string BaseFolder
+        {
+            get { return _baseFolder; }
+        }
+
+        internal static string GetFolder(FolderType folderType)
+        {
+            return _folders[folderType];
+        }
+
+        /// <summary>
+        /// Deletes the files of the folder; with noRecursion its sub folders stay.
+        /// </summary>
+        internal static void ClearFolder(FolderType folderType, BTUtil.DeleteOptions options)
+        {
+            string folder = GetFolder(folderType);
+
+            foreach (string file in Directory.GetFiles(folder))
+            {
+                File.SetAttributes(file, FileAttributes.Normal);
+                File.Delete(file);
+            }
+
+            if (options != BTUtil.DeleteOptions.noRecursion)
+            {
+                foreach (string dir in Directory.GetDirectories(folder))
+                    Directory.Delete(dir, true);
+            }
+        }
+    }
+}
