@@ -9,28 +9,17 @@ using Janus.Windows.UI;
 using Janus.Windows.GridEX;
 using DevComponents.DotNetBar;
 
-using calravia.i18n;
 using calravia.TiPABX.Managers;
 using calravia.TiPABX.Shell.Gui;
-using calravia.TiPABX.Managers.Converters;
-using calravia.TiPABX.Managers.winSerialPortWrapper;
 using calravia.TiPABX.Utility;
 
-using CalraVia.Cad.PlatformHE;
-using CalraVia.Cad;
 
 using CalraVia.Core.Exceptions;
 using calravia.TiPABX.PhysicalParameter.Test.Gui;
 
 using System.IO;
-using CalraVia.Core.Devices;
-using CalraVia.Core.Boot;
 
-using CalraVia.Localization;
 using calravia.ixnonix;
-using CalraVia.GUI.Common;
-using calravia.TiPABX.Managers.Download;
-using calravia.TiPABX.Managers.Upload;
 
 namespace calravia.TiPABX
 {

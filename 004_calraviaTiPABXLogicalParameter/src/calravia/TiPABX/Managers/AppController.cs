@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Janus.Windows.EditControls;
 
 using calravia.TiPABX.Utility;
+using calravia.TiPABX.LogicalParameter.Service;
 
 namespace calravia.TiPABX.Managers
 {
@@ -51,6 +52,7 @@ namespace calravia.TiPABX.Managers
             _saveFileDialog = saveFileDialog;
 
             _prjManager.ProjectFileStatusChanged += new ProjectFileStatusChangeEventHandler(_statusBarManager.ProjectFileStatusChanged);
+            _lpScenariManager.ProjectModified += new ProjectModifiedEventHandler(_prjManager.SetPrjModified);
         }
 
         internal static AppController CreateInstance(MainForm mainForm, StatusbarManager statusBarManager, IXNONIXManager ixnonixManager,
@@ -72,14 +74,33 @@ namespace calravia.TiPABX.Managers
             Navigate(target, target == WizardManager.NavigationTarget.Back);
         }
 
+        /// <summary>
+        /// Moves the wizard and shows the new step. The logical-parameters step opens the editor
+        /// (FormLogicalParameters) and, once it is closed, shows the project's validity and goes back
+        /// to the final step.
+        /// </summary>
         public void Navigate(WizardManager.NavigationTarget target, bool goToIXNONIXLastPage)
         {
             WizardManager.WizardStep step = _wizardManager.Move(target);
 
             _mainForm.UpdateUI(step);
 
+            if (step == WizardManager.WizardStep.FinalStep)
+                _finalStepManager.Localize();
+
             if (StepChanged != null)
                 StepChanged(step, goToIXNONIXLastPage);
+
+            // MainForm.InitControls disables Save; a loaded project can be saved from every step
+            // but the start menu.
+            _mainForm.ToggleSaveButtonState(step != WizardManager.WizardStep.StartMenu && IsPrjLoaded());
+
+            if (step == WizardManager.WizardStep.LPScenari)
+            {
+                _lpScenariManager.ShowEditor(_mainForm, "root");
+                _prjValidityManager.CheckValidity(_mainForm);
+                Navigate(WizardManager.NavigationTarget.Back);
+            }
         }
 
         /// <summary>
@@ -88,6 +109,19 @@ namespace calravia.TiPABX.Managers
         public bool IsPrjLoaded()
         {
             return (_prjManager.GetCurrentstatus() & ProjectFileManager.FileStatus.notSaved) == 0;
+        }
+
+        /// <summary>
+        /// Shows the configuration-completed dialog; its closing button leads to the logical
+        /// parameters.
+        /// </summary>
+        internal void ConfCompletedAction(Form owner)
+        {
+            using (FormConfCompleted form = new FormConfCompleted())
+            {
+                form.ShowDialog(owner);
+            }
+            Navigate(WizardManager.NavigationTarget.LogicalParameters);
         }
 
         #endregion

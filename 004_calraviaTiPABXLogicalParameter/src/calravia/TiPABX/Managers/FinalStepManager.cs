@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 using Janus.Windows.EditControls;
 
+using CalraVia.Core.Exceptions;
+
 using calravia.TiPABX.Utility;
 
 namespace calravia.TiPABX.Managers
@@ -64,14 +66,38 @@ namespace calravia.TiPABX.Managers
             btnPhysicalConfig.Text = GenericUtility.RM.GetString("finalStep.btnPhysicalConfig");
         }
 
+        /// <summary>
+        /// As MainForm.ManageException: a BTException gives its localized message, any other
+        /// exception the generic internal error.
+        /// </summary>
+        private void ManageException(Exception ex)
+        {
+            string msg = (ex is BTException) ? ErrorCodesManager.GetErrorMessage(ex as BTException, GenericUtility.RM) : GenericUtility.RM.GetString("internalError");
+            MessageBox.Show(msg, GenericUtility.RM.GetString("error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         private void btnConfCompleted_Click(object sender, EventArgs e)
         {
-            AppHelper.Controller.ConfCompletedAction(_tabPage.FindForm());
+            try
+            {
+                AppHelper.Controller.ConfCompletedAction(_tabPage.FindForm());
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         private void btnLogicalParameters_Click(object sender, EventArgs e)
         {
-            AppHelper.Controller.Navigate(WizardManager.NavigationTarget.LogicalParameters);
+            try
+            {
+                AppHelper.Controller.Navigate(WizardManager.NavigationTarget.LogicalParameters);
+            }
+            catch (Exception ex)
+            {
+                ManageException(ex);
+            }
         }
 
         private void btnPhysicalConfig_Click(object sender, EventArgs e)
