@@ -1,5 +1,4 @@
-// Stand-in for the maker's CalraVia.Core.Exceptions (BTException and the converters' ExceptionCode),
-// which can't be had here: only the members that the project's files use.
+// Stand-in for the maker's CalraVia.Core.Exceptions (BTException, BTExceptionCode and the converters' ExceptionCode), which can't be had here: only the members that the project's files use.
 using System;
 
 namespace CalraVia.Core.Exceptions
@@ -13,6 +12,31 @@ namespace CalraVia.Core.Exceptions
         CONVERTER_PROJECT_FILE_NOT_LOADED = 8004,
         CONVERTER_NODE_NESTED = 8005,
         CONVERTER_ERROR_MANDATORY_ATTRIBUTE = 8006
+    }
+
+    /// <summary>
+    /// Codes thrown by the page designer (part 001); each value is the number of the matching
+    /// calravia.ixnonix.Utility.ErrorCodes member, whose name gives the message key err.&lt;name&gt;.
+    /// </summary>
+    public enum BTExceptionCode
+    {
+        ObjNotAdmissibleInPage = 3,         // itemCategoryNotValid
+        TooFewItemOccurrences = 4,          // itemMinOccurencesKO
+        TooManyItemOccurrences = 5,         // itemMaxOccurencesKO
+        TooFewItems = 6,                    // itemMinNumberKO
+        TooManyItems = 7,                   // itemMaxNumberKO
+        PageNotFull = 8,                    // pageNotCompleted
+        ItemsNotContiguous = 9,             // itemsNotContiguous
+        MissingItemsOnPage = 10,            // itemMinNumberKOPage
+        TooManyItemsOnPage = 11,            // itemMaxNumberKOPage
+        MissingItemsOnMasterPage = 12,      // itemMinNumberKOPageWithReplicas
+        TooManyItemsOnMasterPage = 13,      // itemMaxNumberKOPageWithReplicas
+        DeleteHomePage = 14,                // unabelToDeleteHomepage
+        DeleteMultiPage = 15,               // unabelToDeleteMasterpage
+        NotReplicablePage = 18,             // unableToReplicateFixedPages
+        ErrorRemovingLinkedPages = 9001,    // internalError_ProjectStructureNotValid
+        PropertiesListNullObject = 9002,    // internalError_PropertyNotValid
+        PropertiesListNoIndexByPropertyName = 9003 // internalError_PropertyNotFound
     }
 
     /// <summary>An error with a numeric code and the arguments of its message.</summary>
@@ -37,6 +61,11 @@ namespace CalraVia.Core.Exceptions
         }
 
         public BTException(ExceptionCode code) : this((int)code) { }
+
+        /// <summary>A code given as a member of a caller's enumeration (e.g. 001's ErrorCodes): its number is kept.</summary>
+        public BTException(Enum code) : this(Convert.ToInt32(code)) { }
+
+        public BTException(Enum code, string arg) : this(Convert.ToInt32(code), arg) { }
 
         public BTException(string message) : base(message)
         {
