@@ -68,7 +68,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui
         private void FormLogicalParameters_Load(object sender, EventArgs e)
         {
             // In plain configuration mode the step buttons are hidden, leaving only OK and Cancel.
-            if(AppAttributes.visualizationType == AppAttributes.VisualizationType.Configuration)
+            if(AppAttributes.visualizationType == VisualizationTypes.Configuration)
             {
                 uiButtonPrev.Visible = false;
                 uiButtonNext.Visible = false;

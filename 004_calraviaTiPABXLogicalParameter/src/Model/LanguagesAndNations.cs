@@ -5,6 +5,23 @@ using System.Text;
 
 namespace calravia.TiPABX.LogicalParameter.Model
 {
+	/// <summary>
+	/// The nation's emergency numbers and voice messages, edited together in one dialog.
+	/// </summary>
+	public class LanguagesAndNations
+	{
+		public string Description { get; set; }
+		public EmergencyNumbers EmergencyNumberList { get; set; }
+		public Messages WavMessagesList { get; set; }
+
+		public LanguagesAndNations()
+		{
+			Description=LanguagesAndNationsDescriptor.Description;
+			EmergencyNumberList=new EmergencyNumbers();
+			WavMessagesList=new Messages();
+		}
+	}
+
 	public class Supplier
     {
 		public int Enabled { get; set; }

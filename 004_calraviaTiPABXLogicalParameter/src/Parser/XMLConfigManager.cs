@@ -8,7 +8,6 @@ using System.IO;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 using calravia.TiPABX.LogicalParameter.Internationalization;
 using CalraVia.Core.Utils;
-using calravia.TiPABX.LogicalParameter.Gui.Wizard;
 
 namespace calravia.TiPABX.LogicalParameter.Parser
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using VisualHint.SmartPropertyGrid;
 
-using calravia.GUI.CommonComponents;
 using CalraVia.GUI.Plugins.IPAddress;
 using CalraVia.GUI.Plugins.Common;
 using CalraVia.GUI.Plugins.AutomationAddress;
@@ -11,9 +10,8 @@ using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Builder;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Converter;
 using calravia.TiPABX.LogicalParameter.Model;
-using calravia.ETSInternational.MainUtilityClasses;
 
-using calravia.TiPABX.LogicalParameter.Internationalization.Localize;
+using static calravia.TiPABX.LogicalParameter.Internationalization.Localize;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
 {

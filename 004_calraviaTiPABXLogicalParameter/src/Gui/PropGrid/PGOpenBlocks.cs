@@ -56,7 +56,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
                 // Shows a summary instead of the commands, e.g. three entries show "3 " followed
                 // by the localized configured-commands text, and an empty list shows the
                 // no-commands text.
-                e.PropertyEnum.Property.Value.SetValue((openBlocks.BlockedOpen == null || openBlocks.BlockedOpen.Count <= 0) ? Localize.RM.GetString(SetupDescriptor.OpenBlocks_NoCommands) : openBlocks.BlockedOpen.Count + " " + Localize.RM.GetString(SetupDescriptor.OpenBlocks_CommandsConfigured));
+                e.PropertyEnum.Property.Value.SetValue((openBlocks.BlockedOpen == null || openBlocks.BlockedOpen.Count <= 0) ? Internationalization.Localize.RM.GetString(SetupDescriptor.OpenBlocks_NoCommands) : openBlocks.BlockedOpen.Count + " " + Internationalization.Localize.RM.GetString(SetupDescriptor.OpenBlocks_CommandsConfigured));
 
                 SetModified();
             }

@@ -102,7 +102,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
                 PropertyEnumerator prop = FindProperty(IdRemoteAccessProperty[IdEnabling.BinarySearch(e.PropertyEnum.Property.Id)]);
                 // Enabled state is decided by comparing the displayed text with the localized
                 // enable label, so it follows the current language's resource string.
-                bool propEnabling = e.PropertyEnum.Property.Value.DisplayString.Equals(Localize.RM.GetString(GenericDescriptor.EnableM));
+                bool propEnabling = e.PropertyEnum.Property.Value.DisplayString.Equals(Internationalization.Localize.RM.GetString(GenericDescriptor.EnableM));
                 EnableProperty(prop, propEnabling);
                 // The dependent value is cleared on every toggle, whether it is being enabled or
                 // disabled.

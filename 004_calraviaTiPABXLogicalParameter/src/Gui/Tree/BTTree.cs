@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using GenericUtility;
+using static calravia.TiPABX.GenericUtility;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.Tree
 {

@@ -5,15 +5,12 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin {
    using System.ComponentModel;
    using System.Windows.Forms;
    using Janus.Windows.GridEX;
-   using calravia.TiPABX.Gui.Control;
    using System.Collections.Generic;
    using Janus.Windows.EditControls;
    using DevComponents.DotNetBar;
    using Skybound.VisualTips;
    using System.Xml;
-   using calravia.TiPABX.Gui.Control.Log.ManageEventHandler;
    using CalraVia.GUI.Plugins.Common;
-   using calravia.TiPABX.TimeBand;
    using calravia.TiPABX.LogicalParameter.Internationalization;
 
    public class PluginOpenBlocks : Office2007Form, calravia.TiPABX.Internationalization.LocalizedObj {

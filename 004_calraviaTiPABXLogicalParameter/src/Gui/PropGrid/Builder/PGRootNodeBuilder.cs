@@ -1,6 +1,5 @@
 using VisualHint.SmartPropertyGrid;
 using calravia.TiPABX.LogicalParameter.Model;
-using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Extender;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Builder

@@ -1,7 +1,6 @@
 using System.Text;
 using VisualHint.SmartPropertyGrid;
 using calravia.TiPABX.LogicalParameter.Internationalization;
-using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Extender;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Builder

@@ -2,7 +2,6 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Builder
 {
 	using System;
 	using VisualHint.SmartPropertyGrid;
-	using calravia.TiPABX.LogicalParameter.Generics;
 	using calravia.TiPABX.LogicalParameter.Internationalization;
 	using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 

@@ -1,7 +1,6 @@
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Builder
 {
 	using VisualHint.SmartPropertyGrid;
-	using calravia.TiPABX.LogicalParameter.Generics;
 	using calravia.TiPABX.LogicalParameter.Internationalization;
 	using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 

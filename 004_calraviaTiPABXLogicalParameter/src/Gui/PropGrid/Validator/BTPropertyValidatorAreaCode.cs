@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using CalraVia.Core.Validation;
 using VisualHint.SmartPropertyGrid;
-using calravia.TiPABX.LogicalParameter.Internationalization.Localize;
+using static calravia.TiPABX.LogicalParameter.Internationalization.Localize;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Validator
@@ -35,7 +35,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Validator
         private bool CheckAreaCode(string areaCode)
         {
             // Only digits are allowed, up to six of them, so "012345" passes and "0123456" fails.
-            if (!Validator.CheckIfNumeric(areaCode) || areaCode.Length > 6)
+            if (!CalraVia.Core.Validation.Validator.CheckIfNumeric(areaCode) || areaCode.Length > 6)
                 return false;
 
             return true;

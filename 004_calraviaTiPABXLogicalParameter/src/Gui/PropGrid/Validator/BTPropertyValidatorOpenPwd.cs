@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using VisualHint.SmartPropertyGrid;
 using CalraVia.Core.Validation;
-using calravia.TiPABX.LogicalParameter.Internationalization.Localize;
+using static calravia.TiPABX.LogicalParameter.Internationalization.Localize;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Validator {
@@ -30,7 +30,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Validator {
         private bool CheckOpenPassword(string openPsw) {
             // The password must be numeric with 5 to 9 digits, so "1234" and "1234567890" both
             // fail.
-            if (!Validator.CheckIfNumeric(openPsw) || openPsw.Length < 5 || openPsw.Length > 9)
+            if (!CalraVia.Core.Validation.Validator.CheckIfNumeric(openPsw) || openPsw.Length < 5 || openPsw.Length > 9)
                 return false;
 
             return true;

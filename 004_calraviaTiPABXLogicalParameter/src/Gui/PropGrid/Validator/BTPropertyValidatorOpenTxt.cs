@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using VisualHint.SmartPropertyGrid;
 using CalraVia.Core.Validation;
-using calravia.TiPABX.LogicalParameter.Internationalization.Localize;
+using static calravia.TiPABX.LogicalParameter.Internationalization.Localize;
 using calravia.TiPABX.LogicalParameter.Gui.PropGrid.Descriptor;
 
 namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid.Validator {
