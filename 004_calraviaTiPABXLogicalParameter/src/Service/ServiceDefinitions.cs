@@ -1,3 +1,6 @@
+// The tests drive the editor's internal classes (grids, model, UISynchronize).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TiPABX.Tests")]
+
 namespace calravia.TiPABX.LogicalParameter.Service
 {
     /// <summary>

@@ -77,7 +77,8 @@ namespace calravia.TiPABX
 
         /// <summary>
         /// Builds the editor and loads it on the section nodeKey (root, setup, scenari,
-        /// scenaroScheduling, addressBook, commands, blocks, nations).
+        /// scenaroScheduling, addressBook, commands, blocks, nations). In wizard mode the tree shows
+        /// that section alone, so the key is a section, not root; the first step is setup.
         /// </summary>
         public LogicalParameterScenariComponent LoadComponent(string nodeKey)
         {
@@ -132,7 +133,7 @@ namespace calravia.TiPABX
 
             try
             {
-                return LoadComponent("root").IsProjectValid(out rules, out lp);
+                return LoadComponent("setup").IsProjectValid(out rules, out lp);
             }
             finally
             {
