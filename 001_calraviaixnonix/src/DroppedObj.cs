@@ -56,7 +56,7 @@ namespace calravia.ixnonix
 
             // The toolbox can only copy and the panel can only move; any other pairing is refused
             // before the table below is checked.
-            if ((source == DragSource.ToolBox) && (operation != DragOperation.Copy))
+            if ((source == DragSource.ItemsList) && (operation != DragOperation.Copy))
                 return false;
             if (source == DragSource.PanelRectangle && (operation != DragOperation.Move))
                 return false;
@@ -65,8 +65,8 @@ namespace calravia.ixnonix
             // 1) Toolbox_copy_item -> Panel
             // 2) Panel_move_item -> Panel
             // 3) Panel_move_item -> Garbage
-            if ((source != DragSource.ToolBox || dest != DragDestination.Panel)
-                && (source != DragSource.PanelRectangle || dest != DragDestination.Panel) 
+            if ((source != DragSource.ItemsList || dest != DragDestination.PanelRectangle)
+                && (source != DragSource.PanelRectangle || dest != DragDestination.PanelRectangle) 
                 && (source != DragSource.PanelRectangle || dest != DragDestination.Garbage))
             {
                 return false;

@@ -187,7 +187,7 @@ namespace calravia.ixnonix.Controller
                 {
                     item.GUIObj = gui.GetItem((short)item.Cid);
                     if (item.GUIObj == null)
-                        throw new BTException(ErrorCodes.InvalidCid, item.Cid.ToString());
+                        throw new BTException((int)ErrorCodes.InvalidCid, item.Cid.ToString());
                 }
             }
         }

@@ -135,7 +135,7 @@ namespace calravia.ixnonix.DataAccessLayer
                     IXNONIXHelper.logger.Log("[XMLProjectManager][InitProject] projectStatus = " + prj.Status);
                     // Labels are stored as keys until the first load. Translating them and writing
                     // status 1 back to disk means this happens only once.
-                    if (prj.Status == Entity2.Project.Project.PrjContentStatus.to_be_translated)
+                    if (prj.Status == Entity2.Project.Project.PrjContentStatus.notTranslated)
                     {
                         foreach (string nodeXPath in Config.IXNONIXConfig.internationalization_xml_node_list)
                         {

@@ -1,13 +1,13 @@
 namespace calravia.ixnonix.Entity2
 {
     /// <summary>
-    /// Empty cell; imgName holds the background colour.
+    /// Empty cell; only the background colour is set.
     /// </summary>
     class CBoxEmpty : CBox
     {
         public CBoxEmpty(string bkgColor)
         {
-            this.imgName = bkgColor;
+            this.backColor = bkgColor;
         }
     }
 }

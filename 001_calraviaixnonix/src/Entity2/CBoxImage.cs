@@ -4,8 +4,8 @@ using System.Drawing;
 namespace calravia.ixnonix.Entity2
 {
     /// <summary>
-    /// Image cell. Its own imgName hides the base one: the image name goes in this class, and the
-    /// background colour goes in the base field.
+    /// Image cell. The image name goes in this class, and the background colour goes in the base
+    /// field.
     /// </summary>
     class CBoxImage : CBox
     {
@@ -18,8 +18,7 @@ namespace calravia.ixnonix.Entity2
         public CBoxImage(string imgName, string backColor)
         {
             this.imgName = imgName;
-            // Written through base because this class's imgName field hides the inherited one.
-            base.imgName = backColor;
+            base.backColor = backColor;
         }
     }
 

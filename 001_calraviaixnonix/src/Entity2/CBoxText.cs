@@ -1,7 +1,7 @@
 namespace calravia.ixnonix.Entity2
 {
     /// <summary>
-    /// Text cell. The background colour goes in the inherited imgName, and the text is referred to
+    /// Text cell. The background colour goes in the inherited backColor, and the text is referred to
     /// by a short id.
     /// </summary>
     class CBoxText : CBox
@@ -26,7 +26,7 @@ namespace calravia.ixnonix.Entity2
             _font = font;
             _textColor = textColor;
             _fontSize = fontSize;
-            this.imgName = bkgcolor;
+            this.backColor = bkgcolor;
             _oAlign = oAlign;
             _vAlign = vAlign;
         }

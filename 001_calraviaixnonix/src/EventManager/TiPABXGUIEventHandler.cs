@@ -181,10 +181,10 @@ namespace calravia.ixnonix.EventManager
                 switch (item.Cid)
                 {
                     case (int)TPABXCid.LineeCmd:
-                        IXNONIXHelper.controller.GoToPage(GetNumeric(TPABXCid.LineePage1));
+                        IXNONIXHelper.controller.GoToPage((short)GetNumeric(TPABXCid.LineePage1));
                         break;
                     case (int)TPABXCid.DerivatiCmd:
-                        IXNONIXHelper.controller.GoToPage(GetNumeric(TPABXCid.DerivatiPage1));
+                        IXNONIXHelper.controller.GoToPage((short)GetNumeric(TPABXCid.DerivatiPage1));
                         break;
                 }
             }

@@ -7,16 +7,6 @@ using VisualHint.SmartPropertyGrid;
 namespace calravia.ixnonix.managers
 {
     /// <summary>
-    /// Intercetto l'evento della run event per il tipo di grid e riporto l'evento fino alla
-    /// guigui classes.
-    /// </summary>
-    /// <param name="page"></param>
-    /// <param name="item"></param>
-    /// <param name="args"></param>
-    internal delegate void RunIXNONIXEventHandler(PageInst page, ItemInst item, object args);
-    
-
-    /// <summary>
     /// Manager per i singoli item
     /// </summary>
     class PropertyGridsManager

@@ -1,9 +1,5 @@
 namespace calravia.ixnonix.PrjValidity
 {
-    public enum MessageType
-    {
-        Error, Warning
-    }
     public class GridMessage
     {
         private MessageType _msgType;

@@ -32,6 +32,7 @@ namespace calravia.ixnonix.PropertyGrids
             // Rebuilding clears the grid first, so calling Initialize again replaces the shown
             // properties.
             propBuilder.CreateGrid(guiObjInst);
+            SetData(guiObjInst);
 
             // The column width is set after the build, as CreateGrid does not set it.
             this.LeftColumnWidth = 10;

@@ -31,6 +31,7 @@ namespace calravia.ixnonix.PropertyGrids
             // Same build path as the item grid; the only difference is the type the manager
             // stores.
             propBuilder.CreateGrid(guiObjInst);
+            SetData(guiObjInst);
 
             // Set after the build, since clearing and rebuilding leaves it to the caller.
             this.LeftColumnWidth = 10;

@@ -4,6 +4,7 @@ using calravia.ixnonix.Entity2.Attributes;
 using VisualHint.SmartPropertyGrid;
 using System.Drawing;
 using CalraVia.Core.Exceptions;
+using Property = calravia.ixnonix.Entity2.Project.Property;
 
 namespace calravia.ixnonix.PropertyGrids
 {

@@ -89,6 +89,11 @@ namespace calravia.ixnonix.Utility
         unableToFindSkin = 17,
 
         /// <summary>
+        /// The skin archive named by the selected skin is missing
+        /// </summary>
+        SkinFileMissing = unableToFindSkin,
+
+        /// <summary>
         /// The creator/exporter doesn't replicate correctly the fixed pages in the right number of channels
         /// </summary>
         unableToReplicateFixedPages = 18,
@@ -107,6 +112,10 @@ namespace calravia.ixnonix.Utility
         internalError_PropertyNotFound          = 9003,
         internalError_unableToCreateObject      = 9004,
         internalError_PrjGUIObjectNotFound      = 9005,
+        /// <summary>
+        /// A project object names a cid the GUI does not define
+        /// </summary>
+        InvalidCid                              = internalError_PrjGUIObjectNotFound,
         internalError_DuplicateID               = 9006,
         /// <summary>
         /// Session id of a page that does not pass its check, as distinct from the duplicate id

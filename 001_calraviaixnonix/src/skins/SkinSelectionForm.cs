@@ -351,7 +351,7 @@ namespace calravia.ixnonix.skins
                 string skinFileFullName = Path.Combine(Application.StartupPath, string.Format(IXNONIXHelper.skinFileName, _selectedSkin.Name));
                 if (!File.Exists(skinFileFullName))
                 {
-                    throw new BTException(ErrorCodes.SkinFileMissing);
+                    throw new BTException((int)ErrorCodes.SkinFileMissing);
                 }
                 if (UnzipStarted != null)
                 {

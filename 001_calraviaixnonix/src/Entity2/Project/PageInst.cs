@@ -4,9 +4,7 @@ using System.Windows.Forms;
 using System.Text;
 using calravia.ixnonix.DataStructure;
 using CalraVia.Core.Exceptions;
-using calravia.GUI.Actions;
 using calravia.ixnonix.Utility;
-using calravia.ixnonix.Entity;
 using CalraVia.Logger;
 using CalraVia.Core;
 
@@ -631,9 +629,9 @@ namespace calravia.ixnonix.Entity2.Project
             List<ItemInst> items = GetItemsList();
             foreach (ItemInst item in items)
             {
-                // The second argument is true for every page Mode other than BUS. Only non-null
-                // items are exported, in row-major order.
-                result.Append(item.ToXML(indent, ((Page)this.GUIObj).Mode != Base_PageStructure.BUS, this.ProjectGridItems));
+                // The square is always written. Only non-null items are exported, in row-major
+                // order.
+                result.Append(item.ToXML(indent, true, this.ProjectGridItems));
             }
             return result.ToString();
         }
