@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using CalraVia.Core.Utils;
-using CalraVia.Core.IniFiles;
 using CalraVia.Core.Exceptions;
 using CalraVia.Core.Resources;
 using CalraVia.Core.FileManagement;
