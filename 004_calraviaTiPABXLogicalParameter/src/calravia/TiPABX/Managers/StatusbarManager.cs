@@ -65,14 +65,24 @@ namespace calravia.TiPABX.Managers
         {
             UIStatusBarPanel validity = _statusBar.Panels["validity"];
             validity.Image = _valid.HasValue ? _imageList.Images[_valid.Value ? imgValid : imgInvalid] : null;
+            validity.ToolTipText = _valid.HasValue ? GenericUtility.RM.GetString(_valid.Value ? "statusBar.valid" : "statusBar.invalid") : string.Empty;
 
             UIStatusBarPanel fileStatus = _statusBar.Panels["filestatus"];
             if ((_fileStatus & ProjectFileManager.FileStatus.modified) == ProjectFileManager.FileStatus.modified)
+            {
                 fileStatus.Image = _imageList.Images[imgModified];
+                fileStatus.ToolTipText = GenericUtility.RM.GetString("statusBar.modified");
+            }
             else if (_fileStatus == ProjectFileManager.FileStatus.saved)
+            {
                 fileStatus.Image = _imageList.Images[imgSaved];
+                fileStatus.ToolTipText = GenericUtility.RM.GetString("statusBar.saved");
+            }
             else
+            {
                 fileStatus.Image = _imageList.Images[imgNotSaved];
+                fileStatus.ToolTipText = GenericUtility.RM.GetString("statusBar.notSaved");
+            }
 
             _statusBar.Panels["filename"].Text = ((_fileStatus & ProjectFileManager.FileStatus.notSaved) == ProjectFileManager.FileStatus.notSaved || _fileName == null)
                 ? GenericUtility.RM.GetString("projectNotSaved") : _fileName;

@@ -1,0 +1,331 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using calravia.TiPABX;
+using calravia.TiPABX.Managers;
+using calravia.TiPABX.Utility;
+using calravia.TiPABX.LogicalParameter.Gui;
+using calravia.TiPABX.Shell.Gui;
+using Janus.Windows.UI.CommandBars;
+using Xunit;
+
+// The program keeps its state in statics (AppHelper, GenericUtility, AppFolderManager), so the
+// tests that start it must not run side by side.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TiPABX.Tests
+{
+    /// <summary>
+    /// The jobs of the main window, from Program's setup through MainForm and AppController.
+    /// </summary>
+    public class ShellTests : IDisposable
+    {
+        MainForm form;
+        string baseFolder;
+
+        /// <summary>
+        /// Program's setup on a fresh base folder, then the main window shown (Load runs).
+        /// </summary>
+        MainForm Start()
+        {
+            baseFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, baseFolder);
+            Program.Init();
+            form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        /// <summary>
+        /// Puts the logical-parameter test project in the system folder and marks it saved as
+        /// an opened project is.
+        /// </summary>
+        void LoadProject()
+        {
+            string system = AppFolderManager.GetFolder(FolderType.systemFolder);
+            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "logpar");
+            foreach (string file in Directory.GetFiles(data))
+                File.Copy(file, Path.Combine(system, Path.GetFileName(file)), true);
+            Directory.CreateDirectory(Path.Combine(system, "wav"));
+            foreach (string file in Directory.GetFiles(Path.Combine(data, "wav")))
+                File.Copy(file, Path.Combine(system, "wav", Path.GetFileName(file)), true);
+            AppHelper.PrjManager.SetFileName(Path.Combine(baseFolder, "prova.pbx"));
+            AppHelper.PrjManager.SetPrjSaved();
+            AppHelper.Controller.Navigate(WizardManager.NavigationTarget.Menu);
+        }
+
+        public void Dispose()
+        {
+            if (form != null && !form.IsDisposed)
+            {
+                form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
+                form.Dispose();
+            }
+            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Click(Form f, string button)
+        {
+            Field<Button>(f, button).PerformClick();
+            Application.DoEvents();
+        }
+
+        TabPage ShownPage()
+        {
+            TabControl tabs = Field<TabControl>(form, "tabMainControl");
+            Assert.Equal(1, tabs.TabPages.Count);
+            return tabs.TabPages[0];
+        }
+
+        /// <summary>
+        /// Runs act on each visible form that match accepts once it is open (a modal dialog), from
+        /// a timer of the dialog's message loop; returns the forms seen.
+        /// </summary>
+        static List<Form> OnDialog(Func<Form, bool> match, Action<Form> act)
+        {
+            List<Form> seen = new List<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Visible && match(f) && !seen.Contains(f))
+                    {
+                        seen.Add(f);
+                        act(f);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return seen;
+        }
+
+        static bool IsMessageBox(Form f)
+        {
+            return f.GetType().Name == "MessageBoxForm";
+        }
+
+        void Command(string key)
+        {
+            MethodInfo handler = typeof(MainForm).GetMethod("uiCommandManager_CommandClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            handler.Invoke(form, new object[] { this, new CommandEventArgs(new UICommand(key)) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void StartOpensOnTheStartMenuWithNameAndVersion()
+        {
+            Start();
+
+            Assert.Equal("TiPABX - 2.0.0", form.Text);
+            Assert.Equal("tabPage1", ShownPage().Name);
+            Assert.False(Field<Button>(form, "uiButtonNextStep").Enabled);
+            Assert.Equal("Creare un progetto", Field<Label>(form, "labelNewPrj").Text);
+        }
+
+        [Fact]
+        public void WizardButtonsMoveBetweenTheSteps()
+        {
+            Start();
+            LoadProject();
+            Assert.True(Field<Button>(form, "uiButtonNextStep").Enabled);
+
+            Click(form, "uiButtonNextStep");
+            Assert.Equal("tabIXNONIX", ShownPage().Name);
+            Assert.NotEmpty(ShownPage().Controls);
+
+            Click(form, "uiButtonNextStep");
+            Assert.Equal("tabFinalStep", ShownPage().Name);
+            Assert.NotEmpty(ShownPage().Controls);
+            Assert.False(Field<Button>(form, "uiButtonNextStep").Enabled);
+
+            Click(form, "uiButtonPreviousStep");
+            Assert.Equal("tabIXNONIX", ShownPage().Name);
+
+            Click(form, "btnMenu");
+            Assert.Equal("tabPage1", ShownPage().Name);
+            Assert.False(Field<Button>(form, "btnMenu").Enabled);
+
+            Click(form, "uiButtonNextStep");
+            Click(form, "uiButtonNextStep");
+            Click(form, "btnHome");
+            Assert.Equal("tabIXNONIX", ShownPage().Name);
+        }
+
+        [Fact]
+        public void InfoMenuShowsAboutAndSupportedVersions()
+        {
+            Start();
+
+            string version = null;
+            List<Form> splash = OnDialog(f => f is Splash, f =>
+            {
+                version = Field<Label>(f, "lblVersion").Text;
+                f.Close();
+            });
+            Command("info");
+            Assert.Single(splash);
+            Assert.Equal("Versione 2.0.0", version);
+
+            List<Form> versions = OnDialog(f => f is CalraVia.GUI.CommonComponents.Misc.SupportedVersionsForm, f => f.Close());
+            Command("suppVersions");
+            Assert.Single(versions);
+        }
+
+        [Fact]
+        public void LanguageChangesTheCaptions()
+        {
+            Start();
+            Assert.Equal("Esci", Field<Button>(form, "uiButtonExit").Text);
+
+            OnDialog(f => f is ChooseLanguage, f =>
+            {
+                Field<ComboBox>(f, "cmbLanguage").SelectedIndex = 1;
+                Field<Button>(f, "btnOk").PerformClick();
+            });
+            Command("language");
+
+            Assert.Equal("Exit", Field<Button>(form, "uiButtonExit").Text);
+            Assert.Equal("Start menu", ShownPage().Text);
+            Assert.Equal("Project not saved", form.uiStatusBar.Panels["filename"].Text);
+        }
+
+        [Fact]
+        public void VisualizationSetsTheLogicalParameterEditorMode()
+        {
+            Start();
+            LoadProject();
+
+            OnDialog(f => f is FormVisualization, f =>
+            {
+                Field<RadioButton>(f, "rbConfiguration").Checked = true;
+                Field<Button>(f, "btnOk").PerformClick();
+            });
+            Command("visualization");
+            Assert.Equal(VisualizationTypes.Configuration, AppAttributes.visualizationType);
+
+            Click(form, "uiButtonNextStep");
+            Click(form, "uiButtonNextStep");
+            bool nextVisible = true;
+            List<Form> editor = OnDialog(f => f is FormLogicalParameters, f =>
+            {
+                nextVisible = Field<Button>(f, "uiButtonNext").Visible;
+                Field<Button>(f, "uiButtonCancel").PerformClick();
+            });
+            Field<Button>(AppHelper.FSManager, "btnLogicalParameters").PerformClick();
+
+            Assert.Single(editor);
+            Assert.False(nextVisible);
+            Assert.Equal("tabFinalStep", ShownPage().Name);
+        }
+
+        [Fact]
+        public void ConfCompletedShowsValidityAndGoesToLogicalParameters()
+        {
+            Start();
+            LoadProject();
+            Click(form, "uiButtonNextStep");
+            Click(form, "uiButtonNextStep");
+
+            string validText = null;
+            OnDialog(f => f is FormConfCompleted, f =>
+            {
+                validText = Field<Label>(f, "lblValidResMsg").Text;
+                Field<Button>(f, "btnClose").PerformClick();
+            });
+            List<Form> editor = OnDialog(f => f is FormLogicalParameters, f => Field<Button>(f, "uiButtonCancel").PerformClick());
+            Field<Button>(AppHelper.FSManager, "btnConfCompleted").PerformClick();
+            Assert.Equal("La configurazione è valida.", validText);
+            Assert.Single(editor);
+
+            // Line 2 removed: the extension of scenario 00 that uses it is a fault.
+            string conf = Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), "conf.xml");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(conf);
+            XmlNode line2 = doc.SelectSingleNode("conf/pabx_parameters/linee_urbane/linea_urbana[ID='2']");
+            line2.ParentNode.RemoveChild(line2);
+            doc.Save(conf);
+
+            string faults = null;
+            bool downloadEnabled = true;
+            OnDialog(f => f is FormConfCompleted, f =>
+            {
+                validText = Field<Label>(f, "lblValidResMsg").Text;
+                faults = Field<TextBox>(f, "txtErrMsg").Text;
+                downloadEnabled = Field<Button>(f, "btnDownloadConf").Enabled;
+                Field<Button>(f, "btnClose").PerformClick();
+            });
+            OnDialog(f => f is FormLogicalParameters, f => Field<Button>(f, "uiButtonCancel").PerformClick());
+            Field<Button>(AppHelper.FSManager, "btnConfCompleted").PerformClick();
+            Assert.Equal("La configurazione non è valida.", validText);
+            Assert.False(string.IsNullOrWhiteSpace(faults));
+            Assert.False(downloadEnabled);
+        }
+
+        [Fact]
+        public void PhysicalConfigRewritesDerivatiAndLineeUrbane()
+        {
+            Start();
+            LoadProject();
+            Click(form, "uiButtonNextStep");
+            Click(form, "uiButtonNextStep");
+            Field<Button>(AppHelper.FSManager, "btnPhysicalConfig").PerformClick();
+            Application.DoEvents();
+            Assert.Equal("tabPage2", ShownPage().Name);
+
+            Control page = Field<Control>(form, "samplePhysicalConfigCompone");
+            Assert.Equal(2, Field<NumericUpDown>(page, "numDerivati").Value);
+            Field<NumericUpDown>(page, "numDerivati").Value = 4;
+            Field<NumericUpDown>(page, "numLineeUrbane").Value = 3;
+            Field<Button>(page, "btnSave").PerformClick();
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), "conf.xml"));
+            Assert.Equal(4, doc.SelectNodes("conf/pabx_parameters/derivati/derivato").Count);
+            Assert.Equal("4", doc.SelectSingleNode("conf/pabx_parameters/derivati/derivato[4]/l_der").InnerText);
+            Assert.Equal(3, doc.SelectNodes("conf/pabx_parameters/linee_urbane/linea_urbana").Count);
+            Assert.True(AppHelper.PrjManager.IsModified());
+        }
+
+        [Fact]
+        public void ExitOffersToSaveAModifiedProjectOnceAndCloses()
+        {
+            Start();
+            LoadProject();
+            AppHelper.PrjManager.SetPrjModified();
+
+            List<Form> boxes = OnDialog(IsMessageBox, f => f.DialogResult = DialogResult.No);
+            Click(form, "uiButtonExit");
+
+            Assert.Single(boxes);
+            Assert.True(form.IsDisposed || !form.Visible);
+        }
+
+        [Fact]
+        public void StatusBarShowsFileNameAndState()
+        {
+            Start();
+            Assert.Equal("Progetto non salvato", form.uiStatusBar.Panels["filename"].Text);
+            Assert.Equal("Non salvato", form.uiStatusBar.Panels["filestatus"].ToolTipText);
+
+            LoadProject();
+            Assert.Equal(Path.Combine(baseFolder, "prova.pbx"), form.uiStatusBar.Panels["filename"].Text);
+            Assert.Equal("Salvato", form.uiStatusBar.Panels["filestatus"].ToolTipText);
+
+            AppHelper.PrjManager.SetPrjModified();
+            Assert.Equal("Modificato", form.uiStatusBar.Panels["filestatus"].ToolTipText);
+            Assert.Equal(Path.Combine(baseFolder, "prova.pbx"), form.uiStatusBar.Panels["filename"].Text);
+        }
+    }
+}
