@@ -25,6 +25,7 @@ namespace TiPABX.Tests
     {
         MainForm form;
         string baseFolder;
+        List<Timer> timers = new List<Timer>();
 
         /// <summary>
         /// Program's setup on a fresh base folder, then the main window shown (Load runs).
@@ -60,6 +61,8 @@ namespace TiPABX.Tests
 
         public void Dispose()
         {
+            foreach (Timer timer in timers)
+                timer.Dispose();
             if (form != null && !form.IsDisposed)
             {
                 form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
@@ -87,10 +90,16 @@ namespace TiPABX.Tests
         }
 
         /// <summary>
-        /// Runs act on each visible form that match accepts once it is open (a modal dialog), from
-        /// a timer of the dialog's message loop; returns the forms seen.
+        /// Runs act on a visible form that match accepts once it is open (a modal dialog), from a
+        /// timer of the dialog's message loop; unless once, it goes on with each later one.
+        /// Returns the forms seen.
         /// </summary>
-        static List<Form> OnDialog(Func<Form, bool> match, Action<Form> act)
+        List<Form> OnDialog(Func<Form, bool> match, Action<Form> act)
+        {
+            return OnDialog(match, act, true);
+        }
+
+        List<Form> OnDialog(Func<Form, bool> match, Action<Form> act, bool once)
         {
             List<Form> seen = new List<Form>();
             Timer timer = new Timer();
@@ -102,12 +111,15 @@ namespace TiPABX.Tests
                     if (f.Visible && match(f) && !seen.Contains(f))
                     {
                         seen.Add(f);
+                        if (once)
+                            timer.Stop();
                         act(f);
                         return;
                     }
                 }
             };
             timer.Start();
+            timers.Add(timer);
             return seen;
         }
 
@@ -305,7 +317,7 @@ namespace TiPABX.Tests
             LoadProject();
             AppHelper.PrjManager.SetPrjModified();
 
-            List<Form> boxes = OnDialog(IsMessageBox, f => f.DialogResult = DialogResult.No);
+            List<Form> boxes = OnDialog(IsMessageBox, f => f.DialogResult = DialogResult.No, false);
             Click(form, "uiButtonExit");
 
             Assert.Single(boxes);
