@@ -19,6 +19,7 @@ using calravia.ixnonix.Utility;
 using Janus.Windows.ButtonBar;
 using Janus.Windows.EditControls;
 using Janus.Windows.UI.CommandBars;
+using Janus.Windows.UI.Dock;
 
 namespace calravia.ixnonix
 {
@@ -74,7 +75,8 @@ namespace calravia.ixnonix
         private PagePropertyGrid pagePropertyGrid;
         private ItemPropertyGrid itemPropertyGrid;
         private Panel panelCentre;
-        private TabControl tabControlPages;
+        private UIPanelManager uiPanelManager;
+        private UIPanelGroup uiPanelGroupPages;
         private Panel panelValidity;
         private Panel panelValidityFilters;
         private UICheckBox uiCheckBoxErrors;
@@ -87,7 +89,7 @@ namespace calravia.ixnonix
         {
             InitializeComponent();
 
-            _panelPageManager = new UIPanelPageManager(tabControlPages);
+            _panelPageManager = new UIPanelPageManager(uiPanelManager, uiPanelGroupPages);
             _itemsManager = new UIItemsManager(buttonBarToolbox);
             _treeManager = new PagesTreeManager(treeViewProject);
             _prjValidityManager = new PrjValidityManager(prjValidityGridEx);
@@ -359,6 +361,8 @@ namespace calravia.ixnonix
         /// </summary>
         private void UpdateCommands()
         {
+            if (!_initialized)
+                return;
             bool loaded = IXNONIXHelper.controller.IsProjectLoaded();
             btnHome.Enabled = loaded && IXNONIXConfig.home_jump_enabled && !IXNONIXHelper.controller.CurrentPageIsFirstPage();
             btnPrev.Enabled = loaded && IXNONIXConfig.prev_page_enabled && !IXNONIXHelper.controller.CurrentPageIsFirstPage();
@@ -573,9 +577,9 @@ namespace calravia.ixnonix
         {
             this.uiCommandManager = new UICommandManager();
             UIContextMenu contextMenu = new UIContextMenu();
-            contextMenu.Commands.Add(new UICommand("copy", "copy"));
-            contextMenu.Commands.Add(new UICommand("cut", "cut"));
-            contextMenu.Commands.Add(new UICommand("paste", "paste"));
+            contextMenu.Commands.Add(new UICommand("copy"));
+            contextMenu.Commands.Add(new UICommand("cut"));
+            contextMenu.Commands.Add(new UICommand("paste"));
             this.uiCommandManager.ContextMenus.Add(contextMenu);
 
             // command bar
@@ -667,11 +671,13 @@ namespace calravia.ixnonix
             this.panelValidity.Controls.Add(this.panelValidityFilters);
 
             // page tabs
-            this.tabControlPages = new TabControl();
-            this.tabControlPages.Dock = DockStyle.Fill;
             this.panelCentre = new Panel();
             this.panelCentre.Dock = DockStyle.Fill;
-            this.panelCentre.Controls.Add(this.tabControlPages);
+            this.uiPanelManager = new UIPanelManager();
+            this.uiPanelManager.ContainerControl = this.panelCentre;
+            this.uiPanelGroupPages = new UIPanelGroup();
+            this.uiPanelGroupPages.Dock = DockStyle.Fill;
+            this.uiPanelManager.Panels.Add(this.uiPanelGroupPages);
             this.panelCentre.Controls.Add(this.panelValidity);
 
             this.Name = "IXNONIX";

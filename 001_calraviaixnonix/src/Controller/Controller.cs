@@ -7,7 +7,6 @@ using calravia.ixnonix.Utility;
 using CalraVia.Core.Utils;
 using CalraVia.Core.Exceptions;
 using calravia.ixnonix.PropertyGrids;
-using calravia.ixnonix.Plugin;
 
 namespace calravia.ixnonix.Controller
 {

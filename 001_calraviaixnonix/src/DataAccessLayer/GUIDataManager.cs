@@ -1,9 +1,6 @@
 using calravia.ixnonix.Entity2;
-using calravia.ixnonix.Components.PageGUI;
 using calravia.ixnonix.DataStructure;
-using calravia.ixnonix.DataStructure.TreeData;
 using calravia.ixnonix.Utility;
-using CalraVia.Core.Logger;
 
 namespace calravia.ixnonix.DataAccessLayer
 {

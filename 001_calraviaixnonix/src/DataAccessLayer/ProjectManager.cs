@@ -1,6 +1,5 @@
 using calravia.ixnonix.Entity2.Project;
 using calravia.ixnonix.DataStructure;
-using calravia.ixnonix.DataStructure.TreeData;
 
 namespace calravia.ixnonix.DataAccessLayer
 {

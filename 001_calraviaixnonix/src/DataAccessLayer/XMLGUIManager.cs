@@ -9,11 +9,8 @@ using System.IO;
 using calravia.ixnonix.Entity2;
 using calravia.ixnonix.DataStructure;
 using calravia.ixnonix.Entity2.Attributes;
-using calravia.ixnonix.Entity2.Compatibilities;
-using calravia.ixnonix.Entity2.Criteria;
 using calravia.ixnonix.skins;
 using calravia.ixnonix.Utility;
-using calravia.ixnonix.Entity2.Attributes.Down;
 using CalraVia.Core.Exceptions;
 
 namespace calravia.ixnonix.DataAccessLayer

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
 using calravia.ixnonix.DataStructure;
-using calravia.ixnonix.Resources;
 
 namespace calravia.ixnonix.Entity2
 {

@@ -1,5 +1,4 @@
 using System.Drawing;
-using calravia.ixnonix.Resources;
 using System.Windows.Forms;
 
 namespace calravia.ixnonix.Entity2

@@ -1,5 +1,4 @@
 using System.Drawing;
-using calravia.ixnonix.Resources;
 
 namespace calravia.ixnonix.Entity2
 {

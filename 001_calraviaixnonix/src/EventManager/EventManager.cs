@@ -2,7 +2,6 @@ using System.Xml.XPath;
 
 using calravia.ixnonix.Entity2.Project;
 using calravia.ixnonix.Entity2;
-using CalraVia.Core.Logger;
 using calravia.ixnonix.DataAccessLayer;
 using calravia.ixnonix.Utility;
 using CalraVia.Core.Exceptions;

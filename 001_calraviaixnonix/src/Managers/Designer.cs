@@ -1,5 +1,4 @@
 using CalraVia.Core;
-using calravia.ixnonix.GUIComponents;
 using System.Windows.Forms;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.GridEX;

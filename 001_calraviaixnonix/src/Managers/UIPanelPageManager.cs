@@ -22,23 +22,23 @@ namespace calravia.ixnonix.managers
         public event DrawingInProgressEventHandler_Internal DrawStarted;
         public event DrawingInProgressEventHandler_Internal DrawEnded;
 
-        private TabControl _tabControl;
+        private UIPanelGroup _panelGroup;
         private PageBuilder _pageBuilder;
 
         /// <summary>
         /// True while tabs are changed by code, so that only the user's tab clicks are reported
-        /// by the tab control
+        /// by the panel manager
         /// </summary>
         private bool _changingTabs = false;
 
-        public UIPanelPageManager(TabControl tabControl)
+        public UIPanelPageManager(UIPanelManager panelManager, UIPanelGroup panelGroup)
         {
-            _tabControl = tabControl;
+            _panelGroup = panelGroup;
             _pageBuilder = new PageBuilder();
-            _tabControl.SelectedIndexChanged += new EventHandler(_tabControl_SelectedIndexChanged);
+            panelManager.SelectedPanelChanged += new PanelActionEventHandler(panelManager_SelectedPanelChanged);
         }
 
-        private void _tabControl_SelectedIndexChanged(object sender, EventArgs e)
+        private void panelManager_SelectedPanelChanged(object sender, PanelActionEventArgs e)
         {
             if (_changingTabs)
                 return;
@@ -53,9 +53,7 @@ namespace calravia.ixnonix.managers
 
         private TabPanelPage GetCurrentTabPanelPage()
         {
-            if (_tabControl.SelectedTab == null)
-                return null;
-            return _tabControl.SelectedTab.Controls[0] as TabPanelPage;
+            return _panelGroup.SelectedPanel as TabPanelPage;
         }
 
         /// <summary>
@@ -77,13 +75,8 @@ namespace calravia.ixnonix.managers
             try
             {
                 _changingTabs = true;
-                while (_tabControl.TabPages.Count > 0)
-                {
-                    TabPage tabPage = _tabControl.TabPages[0];
-                    _tabControl.TabPages.RemoveAt(0);
-                    (tabPage.Controls[0] as TabPanelPage).DisposeInternal();
-                    tabPage.Dispose();
-                }
+                while (_panelGroup.Panels.Count > 0)
+                    (_panelGroup.Panels[0] as TabPanelPage).DisposeInternal();
             }
             finally
             {
@@ -98,17 +91,14 @@ namespace calravia.ixnonix.managers
         {
             TabPanelPage tabPanelPage = _pageBuilder.BuildPage(pageInst, pageInst.ToString());
             tabPanelPage.PageInstReference = pageInst;
-            tabPanelPage.Dock = DockStyle.Fill;
             tabPanelPage.InternalPanelPage.GridRectangle.PanelClickEvent += new PanelRectangleClick(GridRectangle_PanelClickEvent);
 
-            TabPage tabPage = new TabPage(pageInst.ToString());
-            tabPage.Controls.Add(tabPanelPage);
             try
             {
                 _changingTabs = true;
-                _tabControl.TabPages.Add(tabPage);
+                _panelGroup.Panels.Add(tabPanelPage);
                 if (select)
-                    _tabControl.SelectedTab = tabPage;
+                    _panelGroup.SelectedPanel = tabPanelPage;
             }
             finally
             {
@@ -126,14 +116,14 @@ namespace calravia.ixnonix.managers
         /// </summary>
         public void ShowPanelByIndex(int replicaId)
         {
-            foreach (TabPage tabPage in _tabControl.TabPages)
+            foreach (TabPanelPage tabPanelPage in _panelGroup.Panels)
             {
-                if ((tabPage.Controls[0] as TabPanelPage).PageInstReference.ReplicaId == replicaId)
+                if (tabPanelPage.PageInstReference.ReplicaId == replicaId)
                 {
                     try
                     {
                         _changingTabs = true;
-                        _tabControl.SelectedTab = tabPage;
+                        _panelGroup.SelectedPanel = tabPanelPage;
                     }
                     finally
                     {
@@ -217,10 +207,10 @@ namespace calravia.ixnonix.managers
         {
             if (item is PageInst)
             {
-                foreach (TabPage tabPage in _tabControl.TabPages)
+                foreach (TabPanelPage tabPanelPage in _panelGroup.Panels)
                 {
-                    if ((tabPage.Controls[0] as TabPanelPage).PageInstReference.Properties == item.Properties)
-                        tabPage.Text = (tabPage.Controls[0] as TabPanelPage).PageInstReference.ToString();
+                    if (tabPanelPage.PageInstReference.Properties == item.Properties)
+                        tabPanelPage.Text = tabPanelPage.PageInstReference.ToString();
                 }
                 return;
             }

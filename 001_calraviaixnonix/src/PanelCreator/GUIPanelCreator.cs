@@ -2,7 +2,6 @@ using System;
 using calravia.ixnonix.Entity2;
 using System.Windows.Forms;
 using calravia.ixnonix.DataStructure;
-using calravia.ixnonix.Exceptions;
 
 namespace calravia.ixnonix.PanelCreator
 {

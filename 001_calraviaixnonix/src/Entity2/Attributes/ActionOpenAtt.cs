@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using calravia.ixnonix.Entity2.Attributes.Proprieties;
 using System.Drawing.Design;
 
 namespace calravia.ixnonix.Entity2.Attributes

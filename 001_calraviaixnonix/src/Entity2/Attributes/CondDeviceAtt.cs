@@ -1,4 +1,3 @@
-using calravia.ixnonix.Entity2.Attributes.Wizards;
 
 namespace calravia.ixnonix.Entity2.Attributes
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using calravia.ixnonix.Utility;
 using calravia.ixnonix.DataStructure;
-using calravia.ixnonix.Resources;
 using System.Runtime.CompilerServices;
 using calravia.ixnonix.PropertyGrids;
 

@@ -5,7 +5,6 @@ using System.Text;
 using calravia.ixnonix.DataStructure;
 using CalraVia.Core.Exceptions;
 using calravia.ixnonix.Utility;
-using CalraVia.Logger;
 using CalraVia.Core;
 
 namespace calravia.ixnonix.Entity2.Project

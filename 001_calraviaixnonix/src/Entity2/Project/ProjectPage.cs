@@ -1,4 +1,3 @@
-using CalraVia.Core.Logger;
 using calravia.ixnonix.Utility;
 using calravia.ixnonix.DataStructure;
 
