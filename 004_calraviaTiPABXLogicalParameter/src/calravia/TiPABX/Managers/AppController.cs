@@ -53,6 +53,7 @@ namespace calravia.TiPABX.Managers
 
             _prjManager.ProjectFileStatusChanged += new ProjectFileStatusChangeEventHandler(_statusBarManager.ProjectFileStatusChanged);
             _lpScenariManager.ProjectModified += new ProjectModifiedEventHandler(_prjManager.SetPrjModified);
+            _ixnonixManager.ProjectModified += new calravia.ixnonix.ProjectModifiedEventHandler(_ixnonixManager_ProjectModified);
         }
 
         internal static AppController CreateInstance(MainForm mainForm, StatusbarManager statusBarManager, IXNONIXManager ixnonixManager,
@@ -75,9 +76,10 @@ namespace calravia.TiPABX.Managers
         }
 
         /// <summary>
-        /// Moves the wizard and shows the new step. The logical-parameters step opens the editor
-        /// (FormLogicalParameters) and, once it is closed, shows the project's validity and goes back
-        /// to the final step.
+        /// Moves the wizard and shows the new step. The IXNONIX step shows the project in the
+        /// designer, on its last page when goToIXNONIXLastPage. The logical-parameters step opens
+        /// the editor (FormLogicalParameters) and, once it is closed, shows the project's validity
+        /// and goes back to the final step.
         /// </summary>
         public void Navigate(WizardManager.NavigationTarget target, bool goToIXNONIXLastPage)
         {
@@ -90,6 +92,9 @@ namespace calravia.TiPABX.Managers
 
             if (StepChanged != null)
                 StepChanged(step, goToIXNONIXLastPage);
+
+            if (step == WizardManager.WizardStep.IXNONIX)
+                _ixnonixManager.OpenProject(goToIXNONIXLastPage);
 
             // MainForm.InitControls disables Save; a loaded project can be saved from every step
             // but the start menu.
@@ -169,6 +174,11 @@ namespace calravia.TiPABX.Managers
         }
 
         #endregion
+
+        private void _ixnonixManager_ProjectModified(object sender, calravia.ixnonix.ModificationSource sourceType, object args, bool mustCheckProjectValidity)
+        {
+            _prjManager.SetPrjModified();
+        }
 
         /// <summary>
         /// Offers to save a modified project, then closes the main window. Returns false when the
