@@ -7,7 +7,6 @@ using calravia.ixnonix.Utility;
 using CalraVia.Core.Utils;
 using CalraVia.Core.Exceptions;
 using calravia.ixnonix.PropertyGrids;
-using calravia.ixnonix.Plugin;
 
 namespace calravia.ixnonix.Controller
 {
@@ -187,7 +186,7 @@ namespace calravia.ixnonix.Controller
                 {
                     item.GUIObj = gui.GetItem((short)item.Cid);
                     if (item.GUIObj == null)
-                        throw new BTException(ErrorCodes.InvalidCid, item.Cid.ToString());
+                        throw new BTException((int)ErrorCodes.InvalidCid, item.Cid.ToString());
                 }
             }
         }
