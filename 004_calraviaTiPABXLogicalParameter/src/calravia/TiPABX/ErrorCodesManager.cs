@@ -19,7 +19,10 @@ namespace calravia.TiPABX
         ixnonixResourcesNotFound = 9008,
         appResourcesOrRulesNotFound = 9010,
         openProjectFailed = 9011,
-        xmlConversionFailed = 9013
+        xmlConversionFailed = 9013,
+        deviceCommunicationFailed = 9101,
+        deviceFirmwareNotSupported = 9102,
+        firmwareArchiveNotValid = 9103
     }
 
     /// <summary>

@@ -18,8 +18,12 @@ using CalraVia.Core.Exceptions;
 using calravia.TiPABX.PhysicalParameter.Test.Gui;
 
 using System.IO;
+using CalraVia.Core.Devices;
+using CalraVia.Core.Boot;
 
 using calravia.ixnonix;
+using calravia.TiPABX.Managers.Download;
+using calravia.TiPABX.Managers.Upload;
 
 namespace calravia.TiPABX
 {

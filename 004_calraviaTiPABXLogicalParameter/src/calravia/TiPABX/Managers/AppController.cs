@@ -1,9 +1,16 @@
 using System;
+using System.IO;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Janus.Windows.EditControls;
 
+using CalraVia.Core.Devices;
+using CalraVia.Core.Utils;
+
 using calravia.TiPABX.Utility;
+using calravia.TiPABX.Managers.Download;
+using calravia.TiPABX.Managers.Upload;
 using calravia.TiPABX.LogicalParameter.Service;
 
 namespace calravia.TiPABX.Managers
@@ -149,28 +156,181 @@ namespace calravia.TiPABX.Managers
 
         #region Device actions
 
+        /// <summary>
+        /// Reads the configuration from the PABX and opens it as a new project, saved under the
+        /// name the user chooses, then shows the IXNONIX step.
+        /// </summary>
         public void UploadAction(Form owner, bool askConfirm)
         {
+            if (!ConfirmDeviceAction(askConfirm, "device.confirmUpload"))
+                return;
+            if (_prjManager.IsModified())
+            {
+                bool cancel;
+                bool discardChanges;
+                _prjManager.Save(true, out cancel, out discardChanges);
+                if (cancel)
+                    return;
+            }
+            if (_saveFileDialog.ShowDialog(owner) != DialogResult.OK)
+                return;
+
+            _mainForm.LockUI();
+            try
+            {
+                string confZip = UploadManager.UploadConf(AppFolderManager.GetFolder(FolderType.temporaryFolder));
+
+                _prjManager.GetAppResources();
+                int swVer;
+                bool saveProject;
+                try
+                {
+                    _prjManager.TryOpen(ProjectFileManager.Operation.upload, AppFolderManager.GetFolder(FolderType.systemFolder), confZip, out swVer, out saveProject);
+                }
+                catch (Exception)
+                {
+                    _prjManager.RollbackOpen();
+                    throw;
+                }
+                finally
+                {
+                    File.Delete(confZip);
+                }
+                _prjManager.CommitOpen();
+                // Saves the uploaded project under its new name.
+                _prjManager.New(ProjectFileManager.Operation.upload, _saveFileDialog.FileName, string.Empty, string.Empty);
+            }
+            finally
+            {
+                _mainForm.UnlockUI();
+            }
+            Navigate(WizardManager.NavigationTarget.Home);
         }
 
+        /// <summary>
+        /// Saves the project and sends it to the PABX with its extras: the courtesy music and the
+        /// nation's prompts.
+        /// </summary>
         public void DownloadExtraAndConfAction(Form owner, bool askConfirm)
         {
+            if (!ConfirmDeviceAction(askConfirm, "device.confirmDownload"))
+                return;
+            bool cancel;
+            bool discardChanges;
+            _prjManager.Save(false, out cancel, out discardChanges);
+
+            _mainForm.LockUI();
+            try
+            {
+                ClearDeviceScratch();
+                _prjManager.CreateCourtesyMusicExtra();
+                _prjManager.CopyNationExtra();
+                DownloadManager.DownloadExtraAndConf(_prjManager.FileName, AppFolderManager.GetFolder(FolderType.temporaryFolder));
+            }
+            finally
+            {
+                ClearDeviceScratch();
+                _mainForm.UnlockUI();
+            }
+            ShowDeviceMessage("device.downloadDone");
         }
 
+        /// <summary>
+        /// Sends the extra with the prompts of the project's nation group to the PABX.
+        /// </summary>
         public void DownloadNationAction(bool askConfirm)
         {
+            if (!ConfirmDeviceAction(askConfirm, "device.confirmDownloadNation"))
+                return;
+            try
+            {
+                ClearDeviceScratch();
+                _prjManager.CopyNationExtra();
+                DownloadManager.Download(Directory.GetFiles(AppFolderManager.GetFolder(FolderType.temporaryFolder), "*" + AppAttributes.ExtraFileExt));
+            }
+            finally
+            {
+                ClearDeviceScratch();
+            }
+            ShowDeviceMessage("device.downloadDone");
         }
 
+        /// <summary>
+        /// Sends the schema and services files of the schema folder to the PABX.
+        /// </summary>
         public void DownloadSchemaAction(bool askConfirm)
         {
+            if (!ConfirmDeviceAction(askConfirm, "device.confirmDownloadSchema"))
+                return;
+            string schemaFolder = AppFolderManager.GetFolder(FolderType.schemaFolders);
+            List<string> files = new List<string>(Directory.GetFiles(schemaFolder, AppAttributes.schemaFileSearchPattern));
+            files.AddRange(Directory.GetFiles(schemaFolder, AppAttributes.servicesFileSearchPattern));
+            DownloadManager.Download(files);
+            ShowDeviceMessage("device.downloadDone");
         }
 
+        /// <summary>
+        /// Has the PABX's boot loader write the firmware archive the user chooses, then shows the
+        /// version the PABX runs.
+        /// </summary>
         public void UpdateFirmwareAction(Form owner, bool askConfirm)
         {
+            string firmwareArchive;
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Title = GenericUtility.RM.GetString("device.firmwareTitle");
+                dialog.Filter = GenericUtility.RM.GetString("device.firmwareFiles", "(*.zip)|*.zip");
+                if (dialog.ShowDialog(owner) != DialogResult.OK)
+                    return;
+                firmwareArchive = dialog.FileName;
+            }
+            if (!ConfirmDeviceAction(askConfirm, "device.confirmUpdate"))
+                return;
+
+            string version;
+            _mainForm.LockUI();
+            try
+            {
+                version = DownloadManager.UpdateFirmware(firmwareArchive, AppFolderManager.GetFolder(FolderType.temporaryFolder));
+            }
+            finally
+            {
+                _mainForm.UnlockUI();
+            }
+            ShowDeviceMessage("device.updateDone", version);
         }
 
+        /// <summary>
+        /// Shows the PABX's model and firmware version.
+        /// </summary>
         public void RequestDeviceInfoAction(Form owner)
         {
+            Device device = UploadManager.Connect();
+            MessageBox.Show(owner, GenericUtility.RM.GetString("device.info", device.Model, device.FirmwareVersion),
+                GenericUtility.RM.GetString("info.ctxMenu.deviceInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private bool ConfirmDeviceAction(bool askConfirm, string questionKey)
+        {
+            return !askConfirm || MessageBox.Show(GenericUtility.RM.GetString(questionKey), GenericUtility.RM.GetString("warning"),
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        private void ShowDeviceMessage(string key, params string[] args)
+        {
+            MessageBox.Show(GenericUtility.RM.GetString(key, args), GenericUtility.RM.GetString("device.caption"),
+                MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Empties the scratch folders the extras are built in: CreateCourtesyMusicExtra and
+        /// CopyNationExtra copy without overwriting, and New takes the first archive it finds in
+        /// the temporary folder.
+        /// </summary>
+        private void ClearDeviceScratch()
+        {
+            AppFolderManager.ClearFolder(FolderType.temporaryFolder, BTUtil.DeleteOptions.noRecursion);
+            AppFolderManager.ClearFolder(FolderType.courtMusTmpFolder, BTUtil.DeleteOptions.Files);
         }
 
         #endregion
