@@ -518,7 +518,6 @@ namespace VisualHint.SmartPropertyGrid
 
         private Control CreateText(Property p)
         {
-            TextBox box;
             PropertyMaskedEditLook look = p.Value.Look as PropertyMaskedEditLook;
             if (FeelName(p) == "maskededit" && look != null)
             {
@@ -527,8 +526,7 @@ namespace VisualHint.SmartPropertyGrid
                 masked.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
                 return HookText(p, masked);
             }
-            box = new TextBox();
-            return HookText(p, box);
+            return HookText(p, new TextBox());
         }
 
         /// <summary>A text editor commits on Enter, when it loses the focus and when the selection moves; Escape restores the value.</summary>
@@ -682,7 +680,6 @@ namespace VisualHint.SmartPropertyGrid
             int count = VisibleRowCount;
             scrollBar.Visible = rows.Count > count;
             Rectangle area = RowsArea;
-            count = VisibleRowCount;
             topRow = Math.Max(0, Math.Min(topRow, rows.Count - count));
             if (scrollBar.Visible)
             {
