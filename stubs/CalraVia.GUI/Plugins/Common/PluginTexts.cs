@@ -1,4 +1,4 @@
-// Texts of the stand-in plugin dialogs (part of the CalraVia.GUI.Plugins stand-ins), Italian and English.
+// Part of the stand-in for the maker's CalraVia.GUI.Plugins: the texts of the plugin dialogs, in Italian and English.
 using System.Collections.Generic;
 
 namespace CalraVia.GUI.Plugins.Common
