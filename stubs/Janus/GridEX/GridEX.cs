@@ -37,8 +37,6 @@ namespace Janus.Windows.GridEX
             base.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             MultiSelect = false;
             BackgroundColor = SystemColors.Window;
-            GroupByBoxVisible = true;
-            AllowDelete = InheritableBoolean.Default;
             _rootTable = new GridEXTable(this);
             _selectedItems = new GridEXSelectedItemCollection(this);
         }
@@ -74,7 +72,7 @@ namespace Janus.Windows.GridEX
             set
             {
                 _columnAutoResize = value;
-                AutoSizeColumnsMode = value ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                FitColumns();
             }
         }
 
@@ -107,9 +105,18 @@ namespace Janus.Windows.GridEX
             }
         }
 
+        /// <summary>The current cell's column; before a cell is current, the first visible column of the current row.</summary>
         public GridEXColumn CurrentColumn
         {
-            get { return CurrentCell == null ? null : ColumnAt(CurrentCell.ColumnIndex); }
+            get
+            {
+                if (CurrentCell != null)
+                {
+                    return ColumnAt(CurrentCell.ColumnIndex);
+                }
+                DataGridViewColumn first = base.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                return GetRow() == null || first == null ? null : ColumnAt(first.Index);
+            }
         }
 
         public GridEXSelectedItemCollection SelectedItems
@@ -293,6 +300,7 @@ namespace Janus.Windows.GridEX
             AutoSizeRowsMode = wrap ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
             SyncRowCount();
             _position = position;
+            FitColumns();
         }
 
         internal void ApplyColumn(GridEXColumn column)
@@ -308,6 +316,7 @@ namespace Janus.Windows.GridEX
                 return;
             }
             Configure(column, shown);
+            FitColumns();
         }
 
         internal void ApplySort(GridEXTable table)
@@ -325,11 +334,11 @@ namespace Janus.Windows.GridEX
                 bool descending = key.SortOrder == SortOrder.Descending;
                 if (sorted == null)
                 {
-                    sorted = descending ? _rows.OrderByDescending(value, ValueComparer.Instance) : _rows.OrderBy(value, ValueComparer.Instance);
+                    sorted = descending ? _rows.OrderByDescending(value, Comparer<object>.Default) : _rows.OrderBy(value, Comparer<object>.Default);
                 }
                 else
                 {
-                    sorted = descending ? sorted.ThenByDescending(value, ValueComparer.Instance) : sorted.ThenBy(value, ValueComparer.Instance);
+                    sorted = descending ? sorted.ThenByDescending(value, Comparer<object>.Default) : sorted.ThenBy(value, Comparer<object>.Default);
                 }
             }
             List<GridEXRow> rows = sorted.ToList();
@@ -346,6 +355,28 @@ namespace Janus.Windows.GridEX
                 }
             }
             Invalidate();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitColumns();
+        }
+
+        /// <summary>With ColumnAutoResize, shares the client width among the visible columns in proportion to their Width.</summary>
+        private void FitColumns()
+        {
+            if (!_columnAutoResize)
+            {
+                return;
+            }
+            List<DataGridViewColumn> shown = base.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToList();
+            int total = shown.Sum(c => Math.Max(ColumnAt(c.Index).Width, 1));
+            int room = ClientSize.Width - SystemInformation.VerticalScrollBarWidth - 2;
+            foreach (DataGridViewColumn column in shown)
+            {
+                column.Width = Math.Max(room * Math.Max(ColumnAt(column.Index).Width, 1) / total, column.MinimumWidth);
+            }
         }
 
         protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
@@ -399,13 +430,13 @@ namespace Janus.Windows.GridEX
             }
         }
 
-        protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
-            base.OnCurrentCellDirtyStateChanged(e);
+            base.OnCellContentClick(e);
             // A check box is written as soon as it is clicked.
-            if (IsCurrentCellDirty && CurrentCell is DataGridViewCheckBoxCell)
+            if (IsCurrentCellInEditMode && CurrentCell is DataGridViewCheckBoxCell)
             {
-                CommitEdit(DataGridViewDataErrorContexts.Commit);
+                EndEdit();
             }
         }
 
@@ -544,7 +575,6 @@ namespace Janus.Windows.GridEX
             shown.Visible = column.Visible;
             shown.ReadOnly = column.EditType == EditType.NoEdit || (column.Property != null && column.Property.IsReadOnly);
             shown.Width = Math.Max(column.Width, shown.MinimumWidth);
-            shown.FillWeight = Math.Min(Math.Max(column.Width, 1), 2000);
             shown.Resizable = column.AllowSize ? DataGridViewTriState.True : DataGridViewTriState.False;
             shown.SortMode = column.AllowSort ? DataGridViewColumnSortMode.Programmatic : DataGridViewColumnSortMode.NotSortable;
             shown.DefaultCellStyle.Alignment = Alignment(column.TextAlignment);
@@ -590,17 +620,6 @@ namespace Janus.Windows.GridEX
                 }
             }
             return list.Count > 0 && list[0] != null ? TypeDescriptor.GetProperties(list[0]) : new PropertyDescriptorCollection(null);
-        }
-
-        /// <summary>Orders cell values: nulls first, then by their own comparison.</summary>
-        private class ValueComparer : IComparer<object>
-        {
-            internal static readonly ValueComparer Instance = new ValueComparer();
-
-            public int Compare(object x, object y)
-            {
-                return Comparer.Default.Compare(x, y);
-            }
         }
     }
 }
