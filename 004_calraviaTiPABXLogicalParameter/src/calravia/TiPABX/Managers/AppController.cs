@@ -1,7 +1,11 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 using Janus.Windows.EditControls;
+
+using CalraVia.Core.Utils;
+using CalraVia.Core.Exceptions;
 
 using calravia.TiPABX.Utility;
 using calravia.TiPABX.LogicalParameter.Service;
@@ -16,6 +20,11 @@ namespace calravia.TiPABX.Managers
     class AppController
     {
         public event StepChangedEventHandler StepChanged;
+
+        /// <summary>
+        /// Sub folder of the temporary folder where OpenProject unpacks and converts a project.
+        /// </summary>
+        private const string OpenFolderName = "open";
 
         private MainForm _mainForm;
         private StatusbarManager _statusBarManager;
@@ -128,16 +137,161 @@ namespace calravia.TiPABX.Managers
 
         #region Project actions
 
+        /// <summary>
+        /// Offers to save a modified project, asks for a schema, a services file and the new
+        /// project's file, creates the project from the templates of appResources.dll and shows it
+        /// in the IXNONIX step.
+        /// </summary>
         public void NewProject()
         {
+            if (!SaveModifiedProject())
+                return;
+
+            string schemaFile = ChooseSchemaFile("newProject.schema", "schemaFiles", AppAttributes.schemaFileSearchPattern);
+            if (schemaFile == null)
+                return;
+            string servicesFile = ChooseSchemaFile("newProject.services", "servicesFiles", AppAttributes.servicesFileSearchPattern);
+            if (servicesFile == null)
+                return;
+
+            _saveFileDialog.FileName = String.Empty;
+            if (_saveFileDialog.ShowDialog(_mainForm) != DialogResult.OK)
+                return;
+
+            _mainForm.LockUI();
+            try
+            {
+                _ixnonixManager.CloseProject();
+                // GetAppResources keeps the sub folders; the previous project's wav folder must not
+                // end up in the new one.
+                AppFolderManager.ClearFolder(FolderType.systemFolder, BTUtil.DeleteOptions.Files);
+                _prjManager.GetAppResources();
+                _prjManager.New(ProjectFileManager.Operation.openProject, _saveFileDialog.FileName, schemaFile, servicesFile);
+            }
+            finally
+            {
+                _mainForm.UnlockUI();
+            }
+            Navigate(WizardManager.NavigationTarget.Home);
         }
 
+        /// <summary>
+        /// Offers to save a modified project, asks for a project file and opens it: the archive is
+        /// unpacked and converted in a folder of its own, and only when that succeeds it replaces
+        /// the project of the system folder; otherwise the open project stays as it was.
+        /// </summary>
         public void OpenProject()
         {
+            if (!SaveModifiedProject())
+                return;
+
+            _openFileDialog.FileName = String.Empty;
+            if (_openFileDialog.ShowDialog(_mainForm) != DialogResult.OK)
+                return;
+
+            string fileName = _openFileDialog.FileName;
+            string previousFileName = _prjManager.FileName;
+            string workingFolder = Path.Combine(AppFolderManager.GetFolder(FolderType.temporaryFolder), OpenFolderName);
+            int swVer;
+            bool saveProject;
+
+            _mainForm.LockUI();
+            try
+            {
+                if (Directory.Exists(workingFolder))
+                    Directory.Delete(workingFolder, true);
+                try
+                {
+                    // TryOpen unpacks only uploads: a project file is unpacked here, with the
+                    // password ProjectFileManager saves it with.
+                    BTUtil.UnzipAll(fileName, "PROJECT_ARCHIVE_PASSWORD", workingFolder);
+                }
+                catch (Exception)
+                {
+                    throw new BTException(3, string.Empty);
+                }
+                _prjManager.TryOpen(ProjectFileManager.Operation.openProject, workingFolder, fileName, out swVer, out saveProject);
+            }
+            catch (Exception)
+            {
+                _prjManager.RollbackOpen();
+                _prjManager.SetFileName(previousFileName);
+                _mainForm.UnlockUI();
+                throw;
+            }
+
+            try
+            {
+                _ixnonixManager.CloseProject();
+                AppFolderManager.ClearFolder(FolderType.systemFolder, BTUtil.DeleteOptions.Files);
+                _prjManager.GetAppResources();
+                BTUtil.copyDirectory(workingFolder, AppFolderManager.GetFolder(FolderType.systemFolder));
+                Directory.Delete(workingFolder, true);
+                _prjManager.CommitOpen();
+
+                // TryOpen completed the prompts of the project: the file gets them too.
+                if (saveProject)
+                {
+                    bool cancel;
+                    bool discardChanges;
+                    _prjManager.Save(false, out cancel, out discardChanges);
+                }
+            }
+            finally
+            {
+                _mainForm.UnlockUI();
+            }
+            Navigate(WizardManager.NavigationTarget.Home);
         }
 
+        /// <summary>
+        /// Saves the project into its file.
+        /// </summary>
         public void SaveProject()
         {
+            bool cancel;
+            bool discardChanges;
+
+            _mainForm.LockUI();
+            try
+            {
+                _prjManager.Save(false, out cancel, out discardChanges);
+            }
+            finally
+            {
+                _mainForm.UnlockUI();
+            }
+        }
+
+        /// <summary>
+        /// Offers to save the open project when it has been modified; false when the user cancels.
+        /// </summary>
+        private bool SaveModifiedProject()
+        {
+            if (_prjManager.IsModified())
+            {
+                bool cancel;
+                bool discardChanges;
+                _prjManager.Save(true, out cancel, out discardChanges);
+                return !cancel;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Asks for a file of the schema folder matching the pattern; null when the user cancels.
+        /// </summary>
+        private string ChooseSchemaFile(string titleKey, string filterKey, string pattern)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Title = GenericUtility.RM.GetString(titleKey);
+                dialog.Filter = GenericUtility.RM.GetString(filterKey, String.Format("({0})|{0}", pattern));
+                dialog.InitialDirectory = AppFolderManager.GetFolder(FolderType.schemaFolders);
+                if (dialog.ShowDialog(_mainForm) != DialogResult.OK)
+                    return null;
+                return dialog.FileName;
+            }
         }
 
         #endregion
