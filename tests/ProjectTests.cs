@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using calravia.ixnonix;
+using calravia.ixnonix.Entity2.Project;
+using calravia.TiPABX;
+using calravia.TiPABX.LogicalParameter.Model;
+using calravia.TiPABX.Managers;
+using calravia.TiPABX.Utility;
+using CalraVia.Core.Utils;
+using Xunit;
+
+namespace TiPABX.Tests
+{
+    /// <summary>
+    /// New, Open and Save a project (.pbx) from the main window's buttons, on the program's own
+    /// folders, appResources.dll, conversion tables, schemas and nations.
+    /// </summary>
+    public class ProjectTests : IDisposable
+    {
+        // The passwords ProjectFileManager writes the archives with.
+        const string ProjectPassword = "PROJECT_ARCHIVE_PASSWORD";
+        const string ExtraPassword = "EXTRA_ARCHIVE_PASSWORD";
+
+        MainForm form;
+        string dir;
+        Queue<object> answers = new Queue<object>();
+        List<string> messages = new List<string>();
+        Timer timer;
+
+        /// <summary>
+        /// Program's setup on the program folder, then the main window shown (Load runs).
+        /// </summary>
+        void Start()
+        {
+            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
+            Program.Init();
+            form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+
+            // Answers the modal dialogs in turn: a string is the file chosen in a file dialog, a
+            // DialogResult closes a message box (its text is kept), an Action works a form.
+            timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f == form || !f.Visible || !f.Modal || f.Tag == (object)this)
+                        continue;
+                    f.Tag = this;
+                    if (f.GetType().Name == "MessageBoxForm")
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
+                    if (answer is string)
+                    {
+                        foreach (Control c in f.Controls)
+                        {
+                            if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                                c.Text = (string)answer;
+                        }
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else if (answer is DialogResult)
+                        f.DialogResult = (DialogResult)answer;
+                    else
+                        ((Action<Form>)answer)(f);
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            if (timer != null)
+                timer.Dispose();
+            if (form != null && !form.IsDisposed)
+            {
+                form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Presses a button of a form, with the answers for the dialogs it opens; all of them must
+        /// have been asked for.
+        /// </summary>
+        void Click(object owner, string button, params object[] dialogAnswers)
+        {
+            foreach (object answer in dialogAnswers)
+                answers.Enqueue(answer);
+            Field<Button>(owner, button).PerformClick();
+            Application.DoEvents();
+            Assert.Empty(answers);
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static string Shipped(string folder, string file)
+        {
+            return Path.Combine(Path.Combine(Application.StartupPath, folder), file);
+        }
+
+        static string InSystem(string file)
+        {
+            return Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), file);
+        }
+
+        /// <summary>
+        /// New with the shipped schema and services; the project file is dir\name.
+        /// </summary>
+        string NewProject(string name)
+        {
+            string file = Path.Combine(dir, name);
+            Click(form, "btnNew", Shipped("schemas", "TiPABX_sch_4der2lin.xml"), Shipped("schemas", "_TiPABX_ser_base.xml"), file);
+            return file;
+        }
+
+        /// <summary>
+        /// Unpacks a project file and its extra; returns the folder, with the extra in its
+        /// sub folder "extra".
+        /// </summary>
+        string Unpack(string project)
+        {
+            string folder = Path.Combine(dir, Path.GetRandomFileName());
+            BTUtil.UnzipAll(project, ProjectPassword, folder);
+            foreach (string extra in Directory.GetFiles(folder, "*.xtz"))
+                BTUtil.UnzipAll(extra, ExtraPassword, Path.Combine(folder, "extra"));
+            return folder;
+        }
+
+        static string Texts(string file, string xpath)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            List<string> texts = new List<string>();
+            foreach (XmlNode node in doc.SelectNodes(xpath))
+                texts.Add(node.InnerText);
+            return string.Join(",", texts);
+        }
+
+        static string Files(string folder)
+        {
+            List<string> names = new List<string>();
+            foreach (string file in Directory.GetFiles(folder))
+                names.Add(Path.GetFileName(file));
+            names.Sort(StringComparer.Ordinal);
+            return string.Join(",", names);
+        }
+
+        [Fact]
+        public void NewWritesTheProjectAndShowsIt()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+
+            string archive = Unpack(project);
+            Assert.Equal("1.xtz,conf.xml", Files(archive));
+            string extra = Path.Combine(archive, "extra");
+            Assert.Equal("01_default.xml,01_messages.xml,01_nation.xml,01_numbers.xml,rubrica.xml,schema.xml,servizi.xml", Files(Path.Combine(extra, "1")));
+            Assert.Equal("11.alaw,12.alaw,it_messages.xml", Files(Path.Combine(extra, "1", "wav")));
+            Assert.Equal("20,21,22,23", Texts(Path.Combine(extra, "1", "schema.xml"), "schema/derivati/derivato/l_der"));
+            Assert.Equal("00,11,22", Texts(Path.Combine(extra, "1", "servizi.xml"), "servizi/scenari/scenario/tipo"));
+
+            Assert.Equal(WizardManager.WizardStep.IXNONIX, AppHelper.WizardManager.GetCurrentStep());
+            Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
+            Assert.Equal(project, AppHelper.PrjManager.FileName);
+            Assert.Equal("107,107,108,108", Texts(InSystem("conf.xml"), "configuratore/gui/page[cid=2]/item/cid"));
+            Assert.Equal("Derivato 20", Texts(InSystem("conf.xml"), "configuratore/gui/page[cid=2]/item[ID=1]/description"));
+        }
+
+        [Fact]
+        public void OpenReadsNewAndOldProjects()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+            Click(form, "btnMenu");
+            Click(form, "btnOpen", project);
+
+            Assert.Equal(project, AppHelper.PrjManager.FileName);
+            Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
+            Assert.Equal("20,21,22,23", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
+            Assert.Equal("0", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/linee_urbane/mod_accesso"));
+            Assert.Equal("11.wav,12.wav,it_messages.xml", Files(InSystem("wav")));
+
+            // The old layout: one conf.xml in the archive, no extra.
+            string old = Path.Combine(dir, "vecchio");
+            Directory.CreateDirectory(old);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "project", "old_conf.xml"), Path.Combine(old, "conf.xml"));
+            BTUtil.Zip(Path.Combine(dir, "vecchio.pbx"), ProjectPassword, old, "conf.xml");
+            Click(form, "btnMenu");
+            Click(form, "btnOpen", Path.Combine(dir, "vecchio.pbx"));
+
+            string conf = InSystem("conf.xml");
+            Assert.Equal(Path.Combine(dir, "vecchio.pbx"), AppHelper.PrjManager.FileName);
+            Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
+            Assert.Equal("Ingresso,Ufficio", Texts(conf, "configuratore/pabx_parameters/derivati/derivato/descrizione"));
+            Assert.Equal("1,1", Texts(conf, "configuratore/pabx_parameters/derivati/derivato/group"));
+            Assert.Equal("1", Texts(conf, "configuratore/pabx_parameters/linee_urbane/mod_accesso"));
+            Assert.Equal("00,11,22", Texts(conf, "configuratore/pabx_parameters/scenari/scenario/tipo"));
+            Assert.Equal("0,0,1", Texts(conf, "configuratore/pabx_parameters/scenari/scenario/linee_urb/dosa_serratura"));
+            Assert.Equal("1,0,1,0,1,0", Texts(conf, "configuratore/pabx_parameters/scenari/scenario/linee_urb/linea_urb/dosa_ch_gen"));
+            Assert.Equal("00", Texts(conf, "configuratore/pabx_parameters/scenari/scenario_attivo"));
+            Assert.Equal("1", Texts(conf, "configuratore/gui/page/item[cid=107]/group"));
+            Assert.Equal("111,112,113,114,115,116", Texts(conf, "configuratore/gui/page[cid=4]/item/cid"));
+            Assert.Equal("01_default.xml,01_messages.xml,01_nation.xml,01_numbers.xml,conf.xml,gui.xml,ixnonix.config.xml,navigation.xml", Files(InSystem("")));
+            Assert.Equal("11.wav,12.wav,it_messages.xml", Files(InSystem("wav")));
+        }
+
+        [Fact]
+        public void SaveKeepsTheDesignerAndLogicalParameterEdits()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+
+            // A description changed in the designer, then saved on the IXNONIX step.
+            foreach (PageInst page in IXNONIXHelper.controller.GetProject().Pages)
+            {
+                if (page.Cid == 2)
+                    page.GetItemsList(false, 107)[0].Properties.SetValue("description", "Cucina");
+            }
+            Click(form, "uiButtonSave");
+
+            // The open password changed in the logical-parameter editor, saved on the final step.
+            Click(form, "uiButtonNextStep");
+            Action<Form> editor = f =>
+            {
+                Setup setup = Field<Setup>(Field<object>(AppHelper.LPScenariManager.Component, "uiSync"), "modelSetup");
+                setup.SecurityNode.PasswordOpenNode.PwdOpen = "54321";
+                Field<Button>(f, "uiButtonOK").PerformClick();
+            };
+            Click(AppHelper.FSManager, "btnLogicalParameters", editor);
+            Click(form, "uiButtonSave");
+
+            Click(form, "btnMenu");
+            Click(form, "btnOpen", project);
+            string conf = InSystem("conf.xml");
+            Assert.Equal("Cucina", Texts(conf, "configuratore/gui/page[cid=2]/item[ID=1]/description"));
+            Assert.Equal("Cucina", Texts(conf, "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
+            Assert.Equal("54321", Texts(conf, "configuratore/setup/sicurezza/pwd_open"));
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void OpeningWhatIsNotAProjectKeepsTheOpenOne()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+            Click(form, "btnMenu");
+            string conf = File.ReadAllText(InSystem("conf.xml"));
+
+            File.WriteAllText(Path.Combine(dir, "testo.pbx"), "non un progetto");
+            Click(form, "btnOpen", Path.Combine(dir, "testo.pbx"), DialogResult.OK);
+            Assert.Equal(new[] { "Impossibile estrarre il file di progetto." }, messages);
+
+            // An archive without conf.xml.
+            string folder = Path.Combine(dir, "vuoto");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "note.xml"), "<note/>");
+            BTUtil.Zip(Path.Combine(dir, "vuoto.pbx"), ProjectPassword, folder, "*.xml");
+            Click(form, "btnOpen", Path.Combine(dir, "vuoto.pbx"), DialogResult.OK);
+            Assert.Equal(2, messages.Count);
+            Assert.StartsWith("Impossibile aprire il progetto: ", messages[1]);
+
+            Assert.Equal(project, AppHelper.PrjManager.FileName);
+            Assert.Equal(conf, File.ReadAllText(InSystem("conf.xml")));
+            Assert.True(Field<Button>(form, "uiButtonNextStep").Enabled);
+        }
+    }
+}
