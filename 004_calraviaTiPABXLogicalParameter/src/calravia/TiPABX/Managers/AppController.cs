@@ -313,40 +313,48 @@ namespace calravia.TiPABX.Managers
         /// </summary>
         public void UploadAction(Form owner, bool askConfirm)
         {
-            if (!ConfirmDeviceAction(askConfirm, "device.confirmUpload"))
+            if (!ConfirmDeviceAction(askConfirm, "device.confirmUpload") || !SaveModifiedProject())
                 return;
-            if (_prjManager.IsModified())
-            {
-                bool cancel;
-                bool discardChanges;
-                _prjManager.Save(true, out cancel, out discardChanges);
-                if (cancel)
-                    return;
-            }
+
+            _saveFileDialog.FileName = String.Empty;
             if (_saveFileDialog.ShowDialog(owner) != DialogResult.OK)
                 return;
+
+            string workingFolder = Path.Combine(AppFolderManager.GetFolder(FolderType.temporaryFolder), OpenFolderName);
+            string previousFileName = _prjManager.FileName;
+            int swVer;
+            bool saveProject;
 
             _mainForm.LockUI();
             try
             {
+                if (Directory.Exists(workingFolder))
+                    Directory.Delete(workingFolder, true);
                 string confZip = UploadManager.UploadConf(AppFolderManager.GetFolder(FolderType.temporaryFolder));
-
-                _prjManager.GetAppResources();
-                int swVer;
-                bool saveProject;
                 try
                 {
-                    _prjManager.TryOpen(ProjectFileManager.Operation.upload, AppFolderManager.GetFolder(FolderType.systemFolder), confZip, out swVer, out saveProject);
-                }
-                catch (Exception)
-                {
-                    _prjManager.RollbackOpen();
-                    throw;
+                    _prjManager.TryOpen(ProjectFileManager.Operation.upload, workingFolder, confZip, out swVer, out saveProject);
                 }
                 finally
                 {
                     File.Delete(confZip);
                 }
+            }
+            catch (Exception)
+            {
+                _prjManager.RollbackOpen();
+                _prjManager.SetFileName(previousFileName);
+                _mainForm.UnlockUI();
+                throw;
+            }
+
+            try
+            {
+                _ixnonixManager.CloseProject();
+                AppFolderManager.ClearFolder(FolderType.systemFolder, BTUtil.DeleteOptions.Files);
+                _prjManager.GetAppResources();
+                BTUtil.copyDirectory(workingFolder, AppFolderManager.GetFolder(FolderType.systemFolder));
+                Directory.Delete(workingFolder, true);
                 _prjManager.CommitOpen();
                 // Saves the uploaded project under its new name.
                 _prjManager.New(ProjectFileManager.Operation.upload, _saveFileDialog.FileName, string.Empty, string.Empty);
