@@ -41,7 +41,7 @@ namespace calravia.TiPABX
 
             GenericUtility.ChangeLanguage(DefaultLanguage);
 
-            GenericUtility.ThemeParser = new BTThemeParser(Path.Combine(Path.Combine(Application.StartupPath, "theme"), "theme.xml"));
+            GenericUtility.ThemeParser = new BTThemeParser();
         }
     }
 }
