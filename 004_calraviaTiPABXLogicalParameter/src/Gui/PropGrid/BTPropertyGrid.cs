@@ -21,7 +21,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
     /// <summary>
     /// Classe principale per l'estensione della SmartPropertyGrid.
     /// </summary>
-    public class BTPropertyGrid : PropertyGrid
+    public class BTPropertyGrid : VisualHint.SmartPropertyGrid.PropertyGrid
     {
         #region Variabili membro
 
@@ -169,7 +169,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
             this.ToolTipMode = VisualHint.SmartPropertyGrid.PropertyGrid.ToolTipModes.ToolTipsOnLabels | VisualHint.SmartPropertyGrid.PropertyGrid.ToolTipModes.ToolTipsOnValues;
             this.ReadOnlyVisual = VisualHint.SmartPropertyGrid.PropertyGrid.ReadOnlyVisuals.ForeColorApplied;
             this.DefaultFeel = this.GetRegisteredFeel("list");
-            this.DrawManager = new BTPropertyGridDrawManager();
+            this.DrawManager = new BTDrawManager();
             this.DrawManager.Grid.SelectedBackColor = System.Drawing.Color.FromArgb(172, 201, 247);
             this.CommentsVisibility = true;
             this.CommentsHeight = 70;
@@ -186,7 +186,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
             this.ReadOnlyForeColor = System.Drawing.Color.SteelBlue;
             // An invalid value stays in the editor and validation fails; OnValueValidation shows
             // the balloon only in this mode.
-            this.ValueNotValidBehaviorMode = PropertyGrid.ValueNotValidBehaviorModes.LeaveInPropertyAndValidationFails;
+            this.ValueNotValidBehaviorMode = VisualHint.SmartPropertyGrid.PropertyGrid.ValueNotValidBehaviorModes.LeaveInPropertyAndValidationFails;
 
             VisualTipOfficeRenderer r = new VisualTipOfficeRenderer();
             r.Preset = VisualTipOfficePreset.XPBlue;
