@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using calravia.ixnonix;
+using calravia.ixnonix.Entity2.Project;
+using calravia.TiPABX;
+using calravia.TiPABX.Managers;
+using calravia.TiPABX.Managers.Download;
+using calravia.TiPABX.Managers.Upload;
+using calravia.TiPABX.Utility;
+using CalraVia.Core.Utils;
+using CalraVia.Protocol.BtESUWizardV3.Parameters;
+using Xunit;
+
+namespace TiPABX.Tests
+{
+    /// <summary>
+    /// Upload, download, firmware update and device info from the program's buttons, on a PABX
+    /// stand-in whose storage is a copy of data/device.
+    /// </summary>
+    public class DeviceTests : IDisposable
+    {
+        MainForm form;
+        string dir;
+        string device;
+        Queue<object> answers = new Queue<object>();
+        List<string> messages = new List<string>();
+        Timer timer;
+
+        /// <summary>
+        /// Program's setup on the program folder, a PABX named by the setting, then the main
+        /// window shown (Load runs).
+        /// </summary>
+        void Start()
+        {
+            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            device = Path.Combine(dir, "pabx");
+            BTUtil.copyDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "device"), device);
+            Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, device);
+            DownloadManager.RebootMinDelay = 0;
+            DownloadManager.RetryDelayOnReboot = 0;
+
+            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
+            Program.Init();
+            form = new MainForm();
+            form.Show();
+            Application.DoEvents();
+
+            // Answers the modal dialogs in turn: a string is the file chosen in a file dialog, a
+            // DialogResult closes a message box (its text is kept), an Action works a form.
+            timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f == form || !f.Visible || !f.Modal || f.Tag == (object)this)
+                        continue;
+                    f.Tag = this;
+                    if (f.GetType().Name == "MessageBoxForm")
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
+                    if (answer is string)
+                    {
+                        foreach (Control c in f.Controls)
+                        {
+                            if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+                                c.Text = (string)answer;
+                        }
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else if (answer is DialogResult)
+                        f.DialogResult = (DialogResult)answer;
+                    else
+                        ((Action<Form>)answer)(f);
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            if (timer != null)
+                timer.Dispose();
+            if (form != null && !form.IsDisposed)
+            {
+                form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
+                form.Dispose();
+            }
+            Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, null);
+            AppAttributes.AllowedProtocols = SupportedProtocol.Eth | SupportedProtocol.Serial | SupportedProtocol.USB;
+        }
+
+        /// <summary>
+        /// Presses a button of a form, with the answers for the dialogs it opens; all of them must
+        /// have been asked for.
+        /// </summary>
+        void Click(object owner, string button, params object[] dialogAnswers)
+        {
+            foreach (object answer in dialogAnswers)
+                answers.Enqueue(answer);
+            Field<Button>(owner, button).PerformClick();
+            Application.DoEvents();
+            Assert.Empty(answers);
+        }
+
+        /// <summary>
+        /// Presses a button of the configuration-completed dialog, shown from the final step, with
+        /// the answers for the dialogs it opens; then leaves the logical parameters it leads to.
+        /// </summary>
+        void ClickConfCompleted(string button, params object[] dialogAnswers)
+        {
+            List<object> all = new List<object>();
+            all.Add((Action<Form>)(f =>
+            {
+                Field<Button>(f, button).Enabled = true;
+                Field<Button>(f, button).PerformClick();
+                Field<Button>(f, "btnClose").PerformClick();
+            }));
+            all.AddRange(dialogAnswers);
+            all.Add((Action<Form>)(f => Field<Button>(f, "uiButtonCancel").PerformClick()));
+            Click(AppHelper.FSManager, "btnConfCompleted", all.ToArray());
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        static string Shipped(string folder, string file)
+        {
+            return Path.Combine(Path.Combine(Application.StartupPath, folder), file);
+        }
+
+        static string InSystem(string file)
+        {
+            return Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), file);
+        }
+
+        /// <summary>
+        /// New with the shipped schema and services; the project file is dir\name.
+        /// </summary>
+        string NewProject(string name)
+        {
+            string file = Path.Combine(dir, name);
+            Click(form, "btnNew", Shipped("schemas", "TiPABX_sch_4der2lin.xml"), Shipped("schemas", "_TiPABX_ser_base.xml"), file);
+            return file;
+        }
+
+        static string Texts(string file, string xpath)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            List<string> texts = new List<string>();
+            foreach (XmlNode node in doc.SelectNodes(xpath))
+                texts.Add(node.InnerText);
+            return string.Join(",", texts);
+        }
+
+        static string Files(string folder)
+        {
+            List<string> names = new List<string>();
+            foreach (string file in Directory.GetFiles(folder))
+                names.Add(Path.GetFileName(file));
+            names.Sort(StringComparer.Ordinal);
+            return string.Join(",", names);
+        }
+
+        void SetDeviceFirmware(string version)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(device, "firmware", "firmware.xml"));
+            doc.SelectSingleNode("firmware/version").InnerText = version;
+            doc.Save(Path.Combine(device, "firmware", "firmware.xml"));
+        }
+
+        void Command(string key)
+        {
+            MethodInfo handler = typeof(MainForm).GetMethod("uiCommandManager_CommandClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            handler.Invoke(form, new object[] { this, new Janus.Windows.UI.CommandBars.CommandEventArgs(new Janus.Windows.UI.CommandBars.UICommand(key)) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void UploadOpensTheDeviceConfigurationAsAProject()
+        {
+            Start();
+            File.Copy(NewProject("nuovo.pbx"), Path.Combine(device, "conf.zip"));
+            Click(form, "btnMenu");
+
+            string project = Path.Combine(dir, "caricato.pbx");
+            Click(form, "btnUpload", DialogResult.Yes, project);
+
+            Assert.Equal(new[] { "L'upload legge la configurazione dal PABX e la apre come nuovo progetto. Continuare?" }, messages);
+            Assert.Equal(project, AppHelper.PrjManager.FileName);
+            Assert.True(File.Exists(project));
+            Assert.Equal(WizardManager.WizardStep.IXNONIX, AppHelper.WizardManager.GetCurrentStep());
+            Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
+            Assert.Equal("20,21,22,23", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
+            Assert.Equal("11.wav,12.wav,it_messages.xml", Files(InSystem("wav")));
+        }
+
+        [Fact]
+        public void DownloadSendsTheConfigurationThatAnUploadGivesBack()
+        {
+            Start();
+            NewProject("nuovo.pbx");
+            Click(form, "uiButtonNextStep");
+            ClickConfCompleted("btnDownloadConf", DialogResult.Yes, DialogResult.OK);
+            Assert.Equal("2.xtz,3.xtz,conf.zip,device.xml", Files(device));
+
+            // Changed in the designer and downloaded again: the scratch of the first download
+            // must not be in the way.
+            Click(form, "uiButtonPreviousStep");
+            foreach (PageInst page in IXNONIXHelper.controller.GetProject().Pages)
+            {
+                if (page.Cid == 2)
+                    page.GetItemsList(false, 107)[0].Properties.SetValue("description", "Cucina");
+            }
+            Click(form, "uiButtonSave");
+            Click(form, "uiButtonNextStep");
+            ClickConfCompleted("btnDownloadConf", DialogResult.Yes, DialogResult.OK);
+            string sent = File.ReadAllText(InSystem("conf.xml"));
+
+            Click(form, "btnMenu");
+            Click(form, "btnUpload", DialogResult.Yes, Path.Combine(dir, "caricato.pbx"));
+
+            Assert.Equal(new[] { "Invio al PABX completato.", "Invio al PABX completato." }, messages.FindAll(m => !m.EndsWith("?")));
+            Assert.Equal(sent, File.ReadAllText(InSystem("conf.xml")));
+            Assert.Equal("Cucina", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
+        }
+
+        [Fact]
+        public void DownloadNationSendsTheNationExtra()
+        {
+            Start();
+            NewProject("nuovo.pbx");
+            Click(form, "uiButtonNextStep");
+            // The designer disables the button and nothing enables it; ClickConfCompleted does.
+            ClickConfCompleted("btnDownloadNat", DialogResult.Yes, DialogResult.OK);
+
+            Assert.Equal("3.xtz,device.xml", Files(device));
+            Assert.Equal("Invio al PABX completato.", messages[1]);
+        }
+
+        [Fact]
+        public void DownloadSchemaSendsTheSchemaAndServicesFiles()
+        {
+            Start();
+            NewProject("nuovo.pbx");
+            Click(form, "uiButtonNextStep");
+            ClickConfCompleted("btnDownloadSch", DialogResult.Yes, DialogResult.OK);
+
+            Assert.Equal("TiPABX_sch_4der2lin.xml,_TiPABX_ser_base.xml,device.xml", Files(device));
+            Assert.Equal(File.ReadAllText(Shipped("schemas", "TiPABX_sch_4der2lin.xml")), File.ReadAllText(Path.Combine(device, "TiPABX_sch_4der2lin.xml")));
+        }
+
+        [Fact]
+        public void UpdateFirmwareWritesTheChosenFirmware()
+        {
+            Start();
+            string firmware = Path.Combine(dir, "firmware");
+            Directory.CreateDirectory(firmware);
+            File.WriteAllText(Path.Combine(firmware, "firmware.xml"), "<firmware><version>2.2.0</version></firmware>");
+            File.WriteAllBytes(Path.Combine(firmware, "pabx.bin"), new byte[] { 1, 2, 3 });
+            string archive = Path.Combine(dir, "pabx_2.2.0.zip");
+            BTUtil.Zip(archive, AppAttributes.ZipFrwPassword, firmware, "*");
+
+            Click(form, "btnUpdFwBootloader", archive, DialogResult.Yes, DialogResult.OK);
+
+            Assert.Equal("Firmware aggiornato: il PABX ha ora la versione 2.2.0.", messages[1]);
+            Assert.Equal("firmware.xml,pabx.bin", Files(Path.Combine(device, "firmware")));
+        }
+
+        [Fact]
+        public void DeviceInfoShowsModelAndFirmwareVersion()
+        {
+            Start();
+            answers.Enqueue(DialogResult.OK);
+            Command("deviceInfo");
+
+            Assert.Equal(new[] { "Modello: PABX288\nVersione firmware: 2.1.0" }, messages);
+        }
+
+        [Fact]
+        public void DownloadToADeviceWithAnUnmanagedFirmwareIsRefused()
+        {
+            Start();
+            SetDeviceFirmware("1.5.0");
+            NewProject("nuovo.pbx");
+            Click(form, "uiButtonNextStep");
+            ClickConfCompleted("btnDownloadConf", DialogResult.Yes, DialogResult.OK);
+
+            Assert.Equal("Il PABX ha il firmware 1.5.0: questo programma gestisce il firmware 2.x.", messages[1]);
+            Assert.Equal("device.xml", Files(device));
+        }
+
+        [Theory]
+        [InlineData("2.1.0", "all", true)]
+        [InlineData("2.1.0", "2.x.x", true)]
+        [InlineData("2.10.3", "2.x.x", true)]
+        [InlineData("3.0.0", "2.x.x", false)]
+        [InlineData("12.1.0", "2.x.x", false)]
+        [InlineData("2.1", "2.x.x", false)]
+        public void FirmwareRangeMatchesEachNumberOrX(string version, string range, bool inRange)
+        {
+            Assert.Equal(inRange, UploadManager.IsInRange(version, range));
+        }
+
+        [Fact]
+        public void NoDeviceAnswersOutsideTheSettingAndTheAllowedTransports()
+        {
+            Start();
+            Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, Path.Combine(dir, "nessuno"));
+            answers.Enqueue(DialogResult.OK);
+            Command("deviceInfo");
+
+            Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, device);
+            AppAttributes.AllowedProtocols = SupportedProtocol.Serial | SupportedProtocol.USB;
+            answers.Enqueue(DialogResult.OK);
+            Command("deviceInfo");
+
+            Assert.Equal(2, messages.Count);
+            Assert.StartsWith("Comunicazione con il PABX non riuscita: No device answers at ", messages[0]);
+            Assert.Equal("Comunicazione con il PABX non riuscita: The device is reached by Eth, which is not allowed", messages[1]);
+        }
+
+        [Fact]
+        public void AFailedUploadKeepsTheOpenProject()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+            Click(form, "btnMenu");
+            string conf = File.ReadAllText(InSystem("conf.xml"));
+
+            // The device holds no configuration.
+            Click(form, "btnUpload", DialogResult.Yes, Path.Combine(dir, "caricato.pbx"), DialogResult.OK);
+
+            Assert.Equal("Comunicazione con il PABX non riuscita: The device holds no conf.zip", messages[1]);
+            Assert.Equal(project, AppHelper.PrjManager.FileName);
+            Assert.Equal(conf, File.ReadAllText(InSystem("conf.xml")));
+            Assert.False(File.Exists(Path.Combine(dir, "caricato.pbx")));
+        }
+
+        [Fact]
+        public void AFileThatIsNoFirmwareArchiveLeavesTheFirmware()
+        {
+            Start();
+            string archive = Path.Combine(dir, "pabx.zip");
+            File.WriteAllText(archive, "non un firmware");
+
+            Click(form, "btnUpdFwBootloader", archive, DialogResult.Yes, DialogResult.OK);
+
+            Assert.Equal("Il file " + archive + " non è un archivio firmware valido.", messages[1]);
+            Assert.Equal("2.1.0", Texts(Path.Combine(device, "firmware", "firmware.xml"), "firmware/version"));
+        }
+    }
+}
