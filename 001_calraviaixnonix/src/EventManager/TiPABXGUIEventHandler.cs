@@ -1118,7 +1118,7 @@ namespace calravia.ixnonix.EventManager
                 string fileName;
                 foreach (string file in nationFiles)
                 {
-                    fileParts = file.Split('\\');
+                    fileParts = file.Split('\\', '/');
                     fileName = fileParts[fileParts.Length - 1];
 
                     File.Copy(file, Path.Combine(workingFolder, fileName), true);
@@ -1146,7 +1146,7 @@ namespace calravia.ixnonix.EventManager
             {
                 foreach (string nationFolder in Directory.GetDirectories(groupFolder))
                 {
-                    string[] folderParts = nationFolder.Split('\\');
+                    string[] folderParts = nationFolder.Split('\\', '/');
                     string finalName = folderParts[folderParts.Length - 1];
 
                     if (finalName.StartsWith(newNationValue + "_"))

@@ -316,8 +316,7 @@ namespace calravia.ixnonix.Utility
             {
                 foreach (string nation in Directory.GetDirectories(folder))
                 {
-                    // Splits on backslash, so only Windows path separators are handled.
-                    string[] arrNation = nation.Split('\\');
+                    string[] arrNation = nation.Split('\\', '/');
                     string _nation = arrNation[arrNation.Length - 1];
                     // Only second-level folder names containing "_", like code_name, are listed.
                     if (_nation.Contains("_"))
