@@ -139,8 +139,7 @@ namespace calravia.ixnonix
             if (_initialized)
                 UnInit();
 
-            if (IXNONIXHelper.logger == null)
-                IXNONIXHelper.logger = new Logger(Path.Combine(tmpFolder, "ixnonix.log"));
+            IXNONIXHelper.logger = new Logger(Path.Combine(tmpFolder, "ixnonix.log"));
             IXNONIXHelper.confXmlPath = Path.Combine(workingFolder, ConfXmlName);
             IXNONIXHelper.guiXmlPath = Path.Combine(workingFolder, GuiXmlName);
             IXNONIXHelper.navigationXmlPath = Path.Combine(workingFolder, NavigationXmlName);
