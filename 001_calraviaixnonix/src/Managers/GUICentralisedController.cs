@@ -9,7 +9,6 @@ using calravia.ixnonix.DataAccessLayer;
 using calravia.ixnonix.EventManager;
 using calravia.ixnonix.Entity2;
 using calravia.ixnonix.Entity2.Project;
-using CalraVia.GUI.CommonComponents.Utils;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Dock;
 

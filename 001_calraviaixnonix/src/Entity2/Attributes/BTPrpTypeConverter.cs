@@ -5,7 +5,6 @@ using calravia.ixnonix.Entity2.Project;
 using System.ComponentModel;
 using calravia.ixnonix.Utility;
 using System.Collections;
-using CalraVia.GUI.CommonComponents.Plugins;
 using CalraVia.GUI.Plugins.Common;
 using CalraVia.GUI.Plugins.AutomationAddress;
 using CalraVia.Core.Exceptions;
