@@ -47,6 +47,7 @@ namespace calravia.ixnonix
 
         private bool _initialized = false;
         private bool _runningPropertyEvent = false;
+        private bool _opening = false;
         private Project _project;
 
         private UIPanelPageManager _panelPageManager;
@@ -219,7 +220,16 @@ namespace calravia.ixnonix
             UniqueConstraintValidator.Clear();
             GUIClipBoard.SetEmpty();
 
-            _project = IXNONIXHelper.controller.InitProject(goToLastPage);
+            // Reading the project is not a change of it
+            try
+            {
+                _opening = true;
+                _project = IXNONIXHelper.controller.InitProject(goToLastPage);
+            }
+            finally
+            {
+                _opening = false;
+            }
             _project.PageChanged += new PageChangedHandler(_project_PageChanged);
             _project.GetPagesInfo();
             UpdateCommands();
@@ -434,7 +444,7 @@ namespace calravia.ixnonix
             if (_initialized && IXNONIXHelper.controller.IsProjectLoaded())
                 IXNONIXHelper.controller.UpdateProjectValidityManager(true);
 
-            if (ProjectModified != null)
+            if (ProjectModified != null && !_opening)
                 ProjectModified(sender, sourceType, args, mustCheckProjectValidity);
         }
 
