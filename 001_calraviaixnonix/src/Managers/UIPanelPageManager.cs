@@ -222,7 +222,7 @@ namespace calravia.ixnonix.managers
             PanelPage page = GetCurrentPage();
             ItemInst itemInst = item as ItemInst;
             // Only the items of the page shown have a panel
-            if (page == null || itemInst == null || itemInst.Row < 0 || page.PageInst.GetItemAt(itemInst.Row, itemInst.Col) != itemInst)
+            if (page == null || itemInst == null || !page.PageInst.GetItemsList().Contains(itemInst))
                 return;
 
             for (int i = 0; i < item.Properties.Count; i++)
