@@ -36,9 +36,14 @@ namespace calravia.TiPABX.LogicalParameter.Service
             this.uiSync.Localize();
         }
 
+        /// <summary>
+        /// The tree is localized from its root, which in wizard mode holds only the step shown, so
+        /// each new step is localized once it is in place.
+        /// </summary>
         public void Navigate(NavigationDirection direction)
         {
             this.uiSync.Navigate(direction);
+            this.uiSync.Localize();
         }
 
         public void SelectNode(string nodeKey)
