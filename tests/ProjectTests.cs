@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using calravia.ixnonix;
@@ -25,8 +26,12 @@ namespace TiPABX.Tests
         const string ProjectPassword = "PROJECT_ARCHIVE_PASSWORD";
         const string ExtraPassword = "EXTRA_ARCHIVE_PASSWORD";
 
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
         MainForm form;
         string dir;
+        string[] commandLine;
         Queue<object> answers = new Queue<object>();
         List<string> messages = new List<string>();
         Timer timer;
@@ -38,6 +43,12 @@ namespace TiPABX.Tests
         {
             dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
+
+            // The program folder is Application.StartupPath, which Mono takes from the command
+            // line: here the test host's. It is set to the folder of TiPABX.exe, as when the
+            // program is started.
+            commandLine = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new string[] { typeof(MainForm).Assembly.Location });
             Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
             Program.Init();
             form = new MainForm();
@@ -58,7 +69,9 @@ namespace TiPABX.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                         messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
-                    if (answer is string)
+                    if (answer is string && f.AcceptButton == null)
+                        f.DialogResult = DialogResult.Cancel;
+                    else if (answer is string)
                     {
                         foreach (Control c in f.Controls)
                         {
@@ -79,6 +92,8 @@ namespace TiPABX.Tests
 
         public void Dispose()
         {
+            if (commandLine != null)
+                mono_runtime_set_main_args(commandLine.Length, commandLine);
             if (timer != null)
                 timer.Dispose();
             if (form != null && !form.IsDisposed)

@@ -358,7 +358,7 @@ namespace calravia.TiPABX.Managers
                     // Moving file in working folder
                     foreach (string file in Directory.GetFiles(convOutPath))
                     {
-                        string fileName = file.Substring(file.LastIndexOf("\\") + 1, file.Length - file.LastIndexOf("\\") - 1);
+                        string fileName = file.Substring(file.LastIndexOf(Path.DirectorySeparatorChar) + 1, file.Length - file.LastIndexOf(Path.DirectorySeparatorChar) - 1);
                         File.Move(file, Path.Combine(workingFolder, fileName));
                     }
                     AppHelper.MyLogger.Log("[ConvertConfFileToSingle][Files moved]");
@@ -497,8 +497,8 @@ namespace calravia.TiPABX.Managers
                 string destPath;
                 foreach (string file in Directory.GetFiles(extraFolders[0]))
                 {
-                    string[] splitted = file.Split(new char[] { '\\' });
-                    folderName = splitted[file.Split(new char[] { '\\' }).Length - 1];
+                    string[] splitted = file.Split(new char[] { Path.DirectorySeparatorChar });
+                    folderName = splitted[file.Split(new char[] { Path.DirectorySeparatorChar }).Length - 1];
                     destPath = Path.Combine(workingFolder, folderName);
                     // File.Move throws when the target exists, so the older copy is removed first.
                     if (File.Exists(destPath))
@@ -509,8 +509,8 @@ namespace calravia.TiPABX.Managers
 
                 foreach (string directory in Directory.GetDirectories(extraFolders[0]))
                 {
-                    string[] splitted = directory.Split(new char[] { '\\' });
-                    folderName = splitted[directory.Split(new char[] { '\\' }).Length - 1];
+                    string[] splitted = directory.Split(new char[] { Path.DirectorySeparatorChar });
+                    folderName = splitted[directory.Split(new char[] { Path.DirectorySeparatorChar }).Length - 1];
                     destPath = Path.Combine(workingFolder, folderName);
                     if (Directory.Exists(destPath))
                         Directory.Delete(destPath, true);
@@ -592,15 +592,15 @@ namespace calravia.TiPABX.Managers
                 string folderName;
                 foreach (string dir in Directory.GetDirectories(confFolder))
                 {
-                    splitted = dir.Split(new char[] { '\\' });
-                    folderName = splitted[dir.Split(new char[] { '\\' }).Length - 1];
+                    splitted = dir.Split(new char[] { Path.DirectorySeparatorChar });
+                    folderName = splitted[dir.Split(new char[] { Path.DirectorySeparatorChar }).Length - 1];
                     BTUtil.copyDirectory(dir, Path.Combine(convOutPath, folderName));
                 }
                 AppHelper.MyLogger.Log("[ConvertConfFileToMultipleAndSave][Copying files to create extra]");
                 foreach (string file in Directory.GetFiles(confFolder))
                 {
-                    splitted = file.Split(new char[] { '\\' });
-                    folderName = splitted[file.Split(new char[] { '\\' }).Length - 1];
+                    splitted = file.Split(new char[] { Path.DirectorySeparatorChar });
+                    folderName = splitted[file.Split(new char[] { Path.DirectorySeparatorChar }).Length - 1];
                     // conf.xml is replaced by the converter output. The other three are
                     // application resources written by GetAppResources and are not part of a
                     // project.
@@ -719,7 +719,7 @@ namespace calravia.TiPABX.Managers
                     AppHelper.MyLogger.Log("[CopyDefaultNationFiles][Starting files copy]");
                     foreach (string file in Directory.GetFiles(currNationFolder))
                     {
-                        string[] splitted = file.Split(new char[] { '\\' });
+                        string[] splitted = file.Split(new char[] { Path.DirectorySeparatorChar });
                         string fileName = splitted[splitted.Length - 1];
                         File.Copy(file, Path.Combine(workingFolder, fileName), true);
                     }
@@ -779,7 +779,7 @@ namespace calravia.TiPABX.Managers
                     // into itself.
                     if (!directory.Equals(extrTmpFolder))
                     {
-                        string[] splitted = directory.Split(new char[] { '\\' });
+                        string[] splitted = directory.Split(new char[] { Path.DirectorySeparatorChar });
                         string folderName = splitted[splitted.Length - 1];
                         BTUtil.MoveFolder(directory, Path.Combine(extrTmpFolder, folderName));
                     }
@@ -789,11 +789,11 @@ namespace calravia.TiPABX.Managers
                 AppHelper.MyLogger.Log("[MoveExtraFiles][Starting to move files]");
                 foreach (string file in Directory.GetFiles(workingFolder))
                 {
-                    string[] splitted = file.Split(new char[] { '\\' });
+                    string[] splitted = file.Split(new char[] { Path.DirectorySeparatorChar });
                     string folderName = splitted[splitted.Length - 1];
                     // The comparison is case-sensitive, so only a file named exactly conf.xml
                     // stays behind.
-                    if (!file.EndsWith("\\conf.xml"))
+                    if (!file.EndsWith(Path.DirectorySeparatorChar + "conf.xml"))
                         File.Move(file, Path.Combine(extrTmpFolder, folderName));
                 }
                 AppHelper.MyLogger.Log("[MoveExtraFiles][Files moved]");
@@ -821,7 +821,7 @@ namespace calravia.TiPABX.Managers
             {
                 foreach (string nationDir in Directory.GetDirectories(nationsDir))
                 {
-                    string[] splitted = nationDir.Split(new char[] { '\\' });
+                    string[] splitted = nationDir.Split(new char[] { Path.DirectorySeparatorChar });
                     string dirName = splitted[splitted.Length - 1];
                     if (dirName.StartsWith(nationFolder + "_"))
                         return nationDir;
