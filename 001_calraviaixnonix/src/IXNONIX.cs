@@ -47,6 +47,7 @@ namespace calravia.ixnonix
 
         private bool _initialized = false;
         private bool _runningPropertyEvent = false;
+        private bool _opening = false;
         private Project _project;
 
         private UIPanelPageManager _panelPageManager;
@@ -139,8 +140,7 @@ namespace calravia.ixnonix
             if (_initialized)
                 UnInit();
 
-            if (IXNONIXHelper.logger == null)
-                IXNONIXHelper.logger = new Logger(Path.Combine(tmpFolder, "ixnonix.log"));
+            IXNONIXHelper.logger = new Logger(Path.Combine(tmpFolder, "ixnonix.log"));
             IXNONIXHelper.confXmlPath = Path.Combine(workingFolder, ConfXmlName);
             IXNONIXHelper.guiXmlPath = Path.Combine(workingFolder, GuiXmlName);
             IXNONIXHelper.navigationXmlPath = Path.Combine(workingFolder, NavigationXmlName);
@@ -220,7 +220,16 @@ namespace calravia.ixnonix
             UniqueConstraintValidator.Clear();
             GUIClipBoard.SetEmpty();
 
-            _project = IXNONIXHelper.controller.InitProject(goToLastPage);
+            // Reading the project is not a change of it
+            try
+            {
+                _opening = true;
+                _project = IXNONIXHelper.controller.InitProject(goToLastPage);
+            }
+            finally
+            {
+                _opening = false;
+            }
             _project.PageChanged += new PageChangedHandler(_project_PageChanged);
             _project.GetPagesInfo();
             UpdateCommands();
@@ -435,7 +444,7 @@ namespace calravia.ixnonix
             if (_initialized && IXNONIXHelper.controller.IsProjectLoaded())
                 IXNONIXHelper.controller.UpdateProjectValidityManager(true);
 
-            if (ProjectModified != null)
+            if (ProjectModified != null && !_opening)
                 ProjectModified(sender, sourceType, args, mustCheckProjectValidity);
         }
 
