@@ -378,6 +378,10 @@ namespace TiPABX.Tests
             string numbersFile = Path.Combine(system, "01_numbers.xml");
             Assert.Equal("112", XmlValue(numbersFile, "emergency_numbers/e_number[@id='1']/number"));
             Assert.Equal("118", XmlValue(numbersFile, "emergency_numbers/e_number[descr='Ambulanza']/number"));
+            // The empty rows the dialog adds for editing are not kept.
+            XmlDocument saved = new XmlDocument();
+            saved.Load(numbersFile);
+            Assert.Equal(3, saved.SelectNodes("emergency_numbers/e_number").Count);
             Assert.Equal("Benvenuti", XmlValue(Path.Combine(system, "wav", "it_messages.xml"), "messages/msg[@ID='9']/text"));
         }
 

@@ -311,6 +311,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
                     return;
                 }
 
+                buildEmergencyNumbers();
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
