@@ -70,6 +70,7 @@ namespace calravia.TiPABX
         {
             CloseComponent();
             Localize.RM = LanguageManager.InitLanguage(GenericUtility.Lang, Localize.TableName);
+            Localize.RM.TextID = GenericUtility.TextID;
             component = new LogicalParameterScenariComponent(confFileName, EmergencyNumbersFileName, WavMessagesFileName);
             component.ProjectModified += new ProjectModifiedEventHandler(component_ProjectModified);
             return component;
