@@ -507,7 +507,7 @@ namespace TiPABX.Tests
                 Assert.True(next.Enabled);
                 Click(f, "uiButtonOK");
             });
-            Assert.Equal(DialogResult.OK, manager.ShowEditor(null, "setup"));
+            Assert.Equal(DialogResult.OK, manager.ShowEditor(null, "root"));
             Assert.Equal(new[] { LogParWizardStep.Scenari, LogParWizardStep.Rubrica, LogParWizardStep.Comandi, LogParWizardStep.Blocchi, LogParWizardStep.Nazioni, LogParWizardStep.Blocchi }, steps.ToArray());
             Assert.Equal(new[] { "Scenari", "Rubrica", "Comandi telefonici", "Blocchi telefonici", "Lingua e nazione" }, shown.ToArray());
 

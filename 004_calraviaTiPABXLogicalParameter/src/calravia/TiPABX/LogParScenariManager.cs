@@ -78,13 +78,23 @@ namespace calravia.TiPABX
 
         /// <summary>
         /// Builds the editor and loads it on the section nodeKey (root, setup, scenari,
-        /// scenaroScheduling, addressBook, commands, blocks, nations). In wizard mode the tree shows
-        /// that section alone, so the key is a section, not root; the first step is setup.
+        /// scenaroScheduling, addressBook, commands, blocks, nations).
         /// </summary>
         public LogicalParameterScenariComponent LoadComponent(string nodeKey)
         {
-            CreateComponent().Initialize(nodeKey);
+            CreateComponent().Initialize(StartKey(nodeKey));
             return component;
+        }
+
+        /// <summary>
+        /// In wizard mode the tree shows one section per step and root is no step, so the wizard
+        /// starts at its first step, setup.
+        /// </summary>
+        private static string StartKey(string nodeKey)
+        {
+            if (AppAttributes.visualizationType == VisualizationTypes.Wizard && nodeKey == "root")
+                return "setup";
+            return nodeKey;
         }
 
         /// <summary>
@@ -94,6 +104,7 @@ namespace calravia.TiPABX
         public DialogResult ShowEditor(IWin32Window owner, string nodeKey)
         {
             DialogResult result;
+            nodeKey = StartKey(nodeKey);
             using (FormLogicalParameters form = new FormLogicalParameters(nodeKey))
             {
                 // The form subscribes to the step event before the first step is raised.
@@ -134,7 +145,7 @@ namespace calravia.TiPABX
 
             try
             {
-                return LoadComponent("setup").IsProjectValid(out rules, out lp);
+                return LoadComponent("root").IsProjectValid(out rules, out lp);
             }
             finally
             {
