@@ -28,33 +28,48 @@ namespace TiPABX.Tests
         List<Timer> timers = new List<Timer>();
 
         /// <summary>
-        /// Program's setup on a fresh base folder, then the main window shown (Load runs).
+        /// Program's setup with an empty system folder, then the main window shown (Load runs).
         /// </summary>
         MainForm Start()
         {
-            baseFolder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, baseFolder);
             Program.Init();
+            baseFolder = AppFolderManager.BaseFolder;
+            AppFolderManager.ClearFolder(FolderType.systemFolder, CalraVia.Core.Utils.BTUtil.DeleteOptions.Files);
             form = new MainForm();
             form.Show();
             Application.DoEvents();
             return form;
         }
 
+        static string Data(string area)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", area);
+        }
+
         /// <summary>
-        /// Puts the logical-parameter test project in the system folder and marks it saved as
-        /// an opened project is.
+        /// Puts a project in the system folder, as opening one leaves it there, and marks it saved:
+        /// conf.xml holds the gui section of the IXNONIX test project and the logical parameters
+        /// of the logical-parameter test project, beside their other files.
         /// </summary>
         void LoadProject()
         {
             string system = AppFolderManager.GetFolder(FolderType.systemFolder);
-            string data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "logpar");
-            foreach (string file in Directory.GetFiles(data))
-                File.Copy(file, Path.Combine(system, Path.GetFileName(file)), true);
+            XmlDocument conf = new XmlDocument();
+            conf.Load(Path.Combine(Data("ixnonix"), "designer", "conf.xml"));
+            XmlDocument logPar = new XmlDocument();
+            logPar.Load(Path.Combine(Data("logpar"), "conf.xml"));
+            foreach (XmlNode node in logPar.DocumentElement.ChildNodes)
+                conf.DocumentElement.AppendChild(conf.ImportNode(node, true));
+            conf.Save(Path.Combine(system, "conf.xml"));
+
+            foreach (string file in new string[] { "gui.xml", "navigation.xml", "ixnonix.config.xml" })
+                File.Copy(Path.Combine(Data("ixnonix"), "designer", file), Path.Combine(system, file), true);
+            foreach (string file in new string[] { "01_nation.xml", "01_numbers.xml" })
+                File.Copy(Path.Combine(Data("logpar"), file), Path.Combine(system, file), true);
             Directory.CreateDirectory(Path.Combine(system, "wav"));
-            foreach (string file in Directory.GetFiles(Path.Combine(data, "wav")))
-                File.Copy(file, Path.Combine(system, "wav", Path.GetFileName(file)), true);
-            AppHelper.PrjManager.SetFileName(Path.Combine(baseFolder, "prova.pbx"));
+            File.Copy(Path.Combine(Data("logpar"), "wav", "it_messages.xml"), Path.Combine(system, "wav", "it_messages.xml"), true);
+
+            AppHelper.PrjManager.SetFileName(Path.Combine(Path.GetTempPath(), "prova.pbx"));
             AppHelper.PrjManager.SetPrjSaved();
             AppHelper.Controller.Navigate(WizardManager.NavigationTarget.Menu);
         }
@@ -63,12 +78,13 @@ namespace TiPABX.Tests
         {
             foreach (Timer timer in timers)
                 timer.Dispose();
+            if (AppHelper.IXNONIXManager != null)
+                AppHelper.IXNONIXManager.CloseProject();
             if (form != null && !form.IsDisposed)
             {
                 form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
                 form.Dispose();
             }
-            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
         }
 
         static T Field<T>(object o, string name)
@@ -265,7 +281,7 @@ namespace TiPABX.Tests
             string conf = Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), "conf.xml");
             XmlDocument doc = new XmlDocument();
             doc.Load(conf);
-            XmlNode line2 = doc.SelectSingleNode("conf/pabx_parameters/linee_urbane/linea_urbana[ID='2']");
+            XmlNode line2 = doc.SelectSingleNode("configuratore/pabx_parameters/linee_urbane/linea_urbana[ID='2']");
             line2.ParentNode.RemoveChild(line2);
             doc.Save(conf);
 
@@ -304,9 +320,9 @@ namespace TiPABX.Tests
 
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), "conf.xml"));
-            Assert.Equal(4, doc.SelectNodes("conf/pabx_parameters/derivati/derivato").Count);
-            Assert.Equal("4", doc.SelectSingleNode("conf/pabx_parameters/derivati/derivato[4]/l_der").InnerText);
-            Assert.Equal(3, doc.SelectNodes("conf/pabx_parameters/linee_urbane/linea_urbana").Count);
+            Assert.Equal(4, doc.SelectNodes("configuratore/pabx_parameters/derivati/derivato").Count);
+            Assert.Equal("4", doc.SelectSingleNode("configuratore/pabx_parameters/derivati/derivato[4]/l_der").InnerText);
+            Assert.Equal(3, doc.SelectNodes("configuratore/pabx_parameters/linee_urbane/linea_urbana").Count);
             Assert.True(AppHelper.PrjManager.IsModified());
         }
 
@@ -332,12 +348,12 @@ namespace TiPABX.Tests
             Assert.Equal("Non salvato", form.uiStatusBar.Panels["filestatus"].ToolTipText);
 
             LoadProject();
-            Assert.Equal(Path.Combine(baseFolder, "prova.pbx"), form.uiStatusBar.Panels["filename"].Text);
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "prova.pbx"), form.uiStatusBar.Panels["filename"].Text);
             Assert.Equal("Salvato", form.uiStatusBar.Panels["filestatus"].ToolTipText);
 
             AppHelper.PrjManager.SetPrjModified();
             Assert.Equal("Modificato", form.uiStatusBar.Panels["filestatus"].ToolTipText);
-            Assert.Equal(Path.Combine(baseFolder, "prova.pbx"), form.uiStatusBar.Panels["filename"].Text);
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "prova.pbx"), form.uiStatusBar.Panels["filename"].Text);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace calravia.TiPABX
         internal static void Init()
         {
             string baseFolder = Environment.GetEnvironmentVariable(BaseFolderSetting);
-            AppFolderManager.Init(String.IsNullOrEmpty(baseFolder) ? Application.StartupPath : baseFolder);
+            AppFolderManager.Init(String.IsNullOrEmpty(baseFolder) ? AppDomain.CurrentDomain.BaseDirectory : baseFolder);
 
             AppHelper.MyLogger = new Logger(Path.Combine(AppFolderManager.BaseFolder, "TiPABX.log"));
 

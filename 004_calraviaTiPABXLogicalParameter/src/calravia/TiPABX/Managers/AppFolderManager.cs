@@ -50,23 +50,11 @@ namespace calravia.TiPABX.Managers
         }
 
         /// <summary>
-        /// Deletes the files of the folder; with noRecursion its sub folders stay.
+        /// Deletes the files of the folder, as BTUtil.ClearFolder does with the options.
         /// </summary>
         internal static void ClearFolder(FolderType folderType, BTUtil.DeleteOptions options)
         {
-            string folder = GetFolder(folderType);
-
-            foreach (string file in Directory.GetFiles(folder))
-            {
-                File.SetAttributes(file, FileAttributes.Normal);
-                File.Delete(file);
-            }
-
-            if (options != BTUtil.DeleteOptions.noRecursion)
-            {
-                foreach (string dir in Directory.GetDirectories(folder))
-                    Directory.Delete(dir, true);
-            }
+            BTUtil.ClearFolder(GetFolder(folderType), options);
         }
     }
 }

@@ -68,7 +68,7 @@ namespace calravia.TiPABX.Managers
                 _ixnonix.Init(AppFolderManager.GetFolder(FolderType.systemFolder),
                     Path.Combine(AppFolderManager.GetFolder(FolderType.temporaryFolder), "ixnonix"),
                     AppFolderManager.GetFolder(FolderType.nationFolders),
-                    AppAttributes.SkinName,
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, AppAttributes.SkinName),
                     GenericUtility.Lang,
                     GenericUtility.TextID,
                     GenericUtility.ThemeParser,
