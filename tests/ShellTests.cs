@@ -171,7 +171,7 @@ namespace TiPABX.Tests
 
             Click(form, "uiButtonNextStep");
             Assert.Equal("tabIXNONIX", ShownPage().Name);
-            Assert.NotEmpty(ShownPage().Controls);
+            Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
 
             Click(form, "uiButtonNextStep");
             Assert.Equal("tabFinalStep", ShownPage().Name);

@@ -13,7 +13,6 @@ using calravia.TiPABX.Managers;
 using calravia.TiPABX.Shell.Gui;
 using calravia.TiPABX.Utility;
 
-
 using CalraVia.Core.Exceptions;
 using calravia.TiPABX.PhysicalParameter.Test.Gui;
 
