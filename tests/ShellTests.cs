@@ -101,7 +101,7 @@ namespace TiPABX.Tests
         TabPage ShownPage()
         {
             TabControl tabs = Field<TabControl>(form, "tabMainControl");
-            Assert.Equal(1, tabs.TabPages.Count);
+            Assert.Single(tabs.TabPages);
             return tabs.TabPages[0];
         }
 
