@@ -378,6 +378,10 @@ namespace TiPABX.Tests
             string numbersFile = Path.Combine(system, "01_numbers.xml");
             Assert.Equal("112", XmlValue(numbersFile, "emergency_numbers/e_number[@id='1']/number"));
             Assert.Equal("118", XmlValue(numbersFile, "emergency_numbers/e_number[descr='Ambulanza']/number"));
+            // The empty rows the dialog adds for editing are not kept.
+            XmlDocument saved = new XmlDocument();
+            saved.Load(numbersFile);
+            Assert.Equal(3, saved.SelectNodes("emergency_numbers/e_number").Count);
             Assert.Equal("Benvenuti", XmlValue(Path.Combine(system, "wav", "it_messages.xml"), "messages/msg[@ID='9']/text"));
         }
 
@@ -503,7 +507,7 @@ namespace TiPABX.Tests
                 Assert.True(next.Enabled);
                 Click(f, "uiButtonOK");
             });
-            Assert.Equal(DialogResult.OK, manager.ShowEditor(null, "setup"));
+            Assert.Equal(DialogResult.OK, manager.ShowEditor(null, "root"));
             Assert.Equal(new[] { LogParWizardStep.Scenari, LogParWizardStep.Rubrica, LogParWizardStep.Comandi, LogParWizardStep.Blocchi, LogParWizardStep.Nazioni, LogParWizardStep.Blocchi }, steps.ToArray());
             Assert.Equal(new[] { "Scenari", "Rubrica", "Comandi telefonici", "Blocchi telefonici", "Lingua e nazione" }, shown.ToArray());
 
