@@ -220,6 +220,8 @@ namespace TiPABX.Tests
 
             PGClock clock = Grid<PGClock>(c);
             Assert.True(clock.CommitValue(clock.FindProperty(clock.IdTimeZone), "(GMT+02:00) Atene, Bucarest, Istanbul"));
+            // A slave clock switched to master (no frequence set yet).
+            Assert.True(clock.CommitValue(clock.FindProperty(clock.IdMaster), "Master"));
 
             // The router is chosen in the IP address picker.
             PGEthernet eth = Grid<PGEthernet>(c);
@@ -273,6 +275,7 @@ namespace TiPABX.Tests
             c = manager.LoadComponent("root");
             clock = Grid<PGClock>(c);
             Assert.Equal(39, Value(clock, clock.IdTimeZone).GetValue());
+            Assert.Equal("Master", Value(clock, clock.IdMaster).DisplayString);
             eth = Grid<PGEthernet>(c);
             Assert.Equal("192.168.1.254", Value(eth, eth.IdRouterIP).DisplayString);
             scenario = Grid<PGScenario>(c);

@@ -67,8 +67,9 @@ namespace calravia.TiPABX.LogicalParameter.Model
             // The raw index is written next to its code, padded to three digits, so 7 becomes
             // "007".
             clockSb.AppendLine(StrUt.Indent(indent + 2) + "<fuso_txt>" + TimeZone.ToString("000") + "</fuso_txt>");
-            // A Master of zero always writes 0; any other value writes Frequence in its place.
-            clockSb.AppendLine(StrUt.Indent(indent + 2) + "<master>" + ((Master == 0) ? 0 : Frequence) + "</master>");
+            // A Master of zero always writes 0; any other value writes Frequence in its place, or
+            // Master itself while no frequence is set (a slave clock just switched to master).
+            clockSb.AppendLine(StrUt.Indent(indent + 2) + "<master>" + ((Master == 0) ? 0 : (Frequence == 0) ? Master : Frequence) + "</master>");
             return clockSb.ToString();
         }
     }
