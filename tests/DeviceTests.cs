@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using calravia.ixnonix;
@@ -23,7 +24,12 @@ namespace TiPABX.Tests
     /// </summary>
     public class DeviceTests : IDisposable
     {
+        [DllImport("__Internal")]
+        static extern int mono_runtime_set_main_args(int argc, string[] argv);
+
         MainForm form;
+        string[] commandLine;
+        List<Form> answered = new List<Form>();
         string dir;
         string device;
         Queue<object> answers = new Queue<object>();
@@ -44,6 +50,11 @@ namespace TiPABX.Tests
             DownloadManager.RebootMinDelay = 0;
             DownloadManager.RetryDelayOnReboot = 0;
 
+            // The program folder is Application.StartupPath, which Mono takes from the command
+            // line: here the test host's. It is set to the folder of TiPABX.exe, as when the
+            // program is started.
+            commandLine = Environment.GetCommandLineArgs();
+            mono_runtime_set_main_args(1, new string[] { typeof(MainForm).Assembly.Location });
             Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
             Program.Init();
             form = new MainForm();
@@ -51,16 +62,18 @@ namespace TiPABX.Tests
             Application.DoEvents();
 
             // Answers the modal dialogs in turn: a string is the file chosen in a file dialog, a
-            // DialogResult closes a message box (its text is kept), an Action works a form.
+            // DialogResult closes a message box (its text is kept), an Action works a form. A file
+            // dialog's form is shown again at the next use of the dialog.
             timer = new Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
+                answered.RemoveAll(f => !f.Visible);
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f == form || !f.Visible || !f.Modal || f.Tag == (object)this)
+                    if (f == form || !f.Visible || !f.Modal || answered.Contains(f))
                         continue;
-                    f.Tag = this;
+                    answered.Add(f);
                     if (f.GetType().Name == "MessageBoxForm")
                         messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
@@ -85,6 +98,8 @@ namespace TiPABX.Tests
 
         public void Dispose()
         {
+            if (commandLine != null)
+                mono_runtime_set_main_args(commandLine.Length, commandLine);
             if (timer != null)
                 timer.Dispose();
             if (form != null && !form.IsDisposed)
@@ -116,12 +131,14 @@ namespace TiPABX.Tests
         void ClickConfCompleted(string button, params object[] dialogAnswers)
         {
             List<object> all = new List<object>();
-            all.Add((Action<Form>)(f =>
+            // Pressed from the dialog's own loop, not from the timer's tick, so that the timer
+            // can answer the dialogs the button opens.
+            all.Add((Action<Form>)(f => f.BeginInvoke((MethodInvoker)delegate
             {
                 Field<Button>(f, button).Enabled = true;
                 Field<Button>(f, button).PerformClick();
                 Field<Button>(f, "btnClose").PerformClick();
-            }));
+            })));
             all.AddRange(dialogAnswers);
             all.Add((Action<Form>)(f => Field<Button>(f, "uiButtonCancel").PerformClick()));
             Click(AppHelper.FSManager, "btnConfCompleted", all.ToArray());
