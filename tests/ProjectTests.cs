@@ -48,7 +48,7 @@ namespace TiPABX.Tests
             // line: here the test host's. It is set to the folder of TiPABX.exe, as when the
             // program is started.
             commandLine = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(1, new string[] { typeof(MainForm).Assembly.Location });
+            mono_runtime_set_main_args(1, new string[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TiPABX.exe") });
             Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
             Program.Init();
             form = new MainForm();
@@ -65,7 +65,19 @@ namespace TiPABX.Tests
                 {
                     if (f == form || !f.Visible || !f.Modal || f.Tag == (object)this)
                         continue;
+                    // A dialog form can be shown again (Mono's file dialogs share one): it is
+                    // answered again once it has been hidden.
                     f.Tag = this;
+                    EventHandler hidden = null;
+                    hidden = delegate
+                    {
+                        if (!f.Visible)
+                        {
+                            f.Tag = null;
+                            f.VisibleChanged -= hidden;
+                        }
+                    };
+                    f.VisibleChanged += hidden;
                     if (f.GetType().Name == "MessageBoxForm")
                         messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
