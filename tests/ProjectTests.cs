@@ -303,5 +303,86 @@ namespace TiPABX.Tests
             Assert.Equal(conf, File.ReadAllText(InSystem("conf.xml")));
             Assert.True(Field<Button>(form, "uiButtonNextStep").Enabled);
         }
+        [Fact]
+        public void AModifiedProjectIsOfferedForSavingFirst()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+            Click(form, "btnMenu");
+
+            // An edit written into the project's conf.xml, as the logical-parameter editor does.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(InSystem("conf.xml"));
+            doc.SelectSingleNode("configuratore/setup/sicurezza/pwd_open").InnerText = "99999";
+            doc.Save(InSystem("conf.xml"));
+            AppHelper.PrjManager.SetPrjModified();
+
+            // Cancel: nothing else is asked and the project stays modified.
+            Click(form, "btnNew", DialogResult.Cancel);
+            Assert.Equal(new[] { "Salvare le modifiche al progetto " + project + "?" }, messages);
+            Assert.True(AppHelper.PrjManager.IsModified());
+
+            // No: the file is left as it was, then the project is opened from it.
+            Click(form, "btnOpen", DialogResult.No, project);
+            Assert.Equal("12345", Texts(InSystem("conf.xml"), "configuratore/setup/sicurezza/pwd_open"));
+            Assert.False(AppHelper.PrjManager.IsModified());
+
+            // Yes: the edit is saved before the project is opened again.
+            Click(form, "btnMenu");
+            doc.Load(InSystem("conf.xml"));
+            doc.SelectSingleNode("configuratore/setup/sicurezza/pwd_open").InnerText = "99999";
+            doc.Save(InSystem("conf.xml"));
+            AppHelper.PrjManager.SetPrjModified();
+            Click(form, "btnOpen", DialogResult.Yes, project);
+            Assert.Equal("99999", Texts(InSystem("conf.xml"), "configuratore/setup/sicurezza/pwd_open"));
+            Assert.Equal(3, messages.Count);
+        }
+
+        [Fact]
+        public void AProjectWithoutTheHoldMessageGetsTheNationsOneAndIsSaved()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+            Click(form, "btnMenu");
+
+            // The project's messages lose message 11 and change message 12.
+            string archive = Unpack(project);
+            string extra = Path.Combine(archive, "extra", "1");
+            string messagesFile = Path.Combine(extra, "wav", "it_messages.xml");
+            XmlDocument doc = new XmlDocument();
+            doc.Load(messagesFile);
+            XmlNode msg11 = doc.SelectSingleNode("messages/msg[@ID='11']");
+            msg11.ParentNode.RemoveChild(msg11);
+            doc.SelectSingleNode("messages/msg[@ID='12']/text").InnerText = "Buongiorno";
+            doc.Save(messagesFile);
+            File.Delete(Path.Combine(archive, "1.xtz"));
+            CalraVia.Core.FileManagement.ExtraFileManager.BuildExtraFile(extra, archive, Path.Combine(dir, "extraWork"), ExtraPassword,
+                calravia.TiPABX.sharedAppResources.ResourcesManager.ExtraFilesManager.ConfExtraXmlInfo);
+            BTUtil.Zip(project, ProjectPassword, archive, "conf.xml;*.xtz");
+
+            Click(form, "btnOpen", project);
+
+            string messagesXpath = "messages/msg[@ID='11' or @ID='12']/text";
+            Assert.Equal("Buongiorno,Messaggio 11", Texts(InSystem(Path.Combine("wav", "it_messages.xml")), messagesXpath));
+            Assert.Equal("Buongiorno,Messaggio 11", Texts(Path.Combine(Unpack(project), "extra", "1", "wav", "it_messages.xml"), messagesXpath));
+            Assert.False(AppHelper.PrjManager.IsModified());
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void AFailedSaveIsReportedAndKeepsTheProjectModified()
+        {
+            Start();
+            NewProject("nuovo.pbx");
+            AppHelper.PrjManager.SetPrjModified();
+
+            // The project's folder is gone.
+            Directory.Delete(dir, true);
+            Click(form, "uiButtonSave", DialogResult.OK);
+
+            Assert.Equal(new[] { "Impossibile salvare il progetto." }, messages);
+            Assert.True(AppHelper.PrjManager.IsModified());
+            Assert.Equal("ixnonix", string.Join(",", Array.ConvertAll(Directory.GetDirectories(AppFolderManager.GetFolder(FolderType.temporaryFolder)), Path.GetFileName)));
+        }
     }
 }
