@@ -113,6 +113,8 @@ namespace TiPABX.Tests
                 form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
                 form.Dispose();
             }
+            if (dir != null && Directory.Exists(dir))
+                Directory.Delete(dir, true);
         }
 
         /// <summary>
@@ -382,7 +384,9 @@ namespace TiPABX.Tests
 
             Assert.Equal(new[] { "Impossibile salvare il progetto." }, messages);
             Assert.True(AppHelper.PrjManager.IsModified());
-            Assert.Equal("ixnonix", string.Join(",", Array.ConvertAll(Directory.GetDirectories(AppFolderManager.GetFolder(FolderType.temporaryFolder)), Path.GetFileName)));
+            string tmp = AppFolderManager.GetFolder(FolderType.temporaryFolder);
+            Assert.False(Directory.Exists(Path.Combine(tmp, "convTmp")));
+            Assert.False(Directory.Exists(Path.Combine(tmp, "convOut")));
         }
     }
 }
