@@ -51,10 +51,10 @@ namespace TiPABX.Tests
             DownloadManager.RetryDelayOnReboot = 0;
 
             // The program folder is Application.StartupPath, which Mono takes from the command
-            // line: here the test host's. It is set to the folder of TiPABX.exe, as when the
-            // program is started.
+            // line: here the test host's. It is set to the test folder, which holds TiPABX.exe
+            // and what it ships (the runner may load the assemblies from shadow copies).
             commandLine = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(1, new string[] { typeof(MainForm).Assembly.Location });
+            mono_runtime_set_main_args(1, new string[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TiPABX.exe") });
             Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
             Program.Init();
             form = new MainForm();
@@ -104,6 +104,8 @@ namespace TiPABX.Tests
                 timer.Dispose();
             if (form != null && !form.IsDisposed)
             {
+                // The designer's controller is static: the next test's window starts a new one.
+                AppHelper.IXNONIXManager.CloseProject();
                 form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
                 form.Dispose();
             }
@@ -179,6 +181,16 @@ namespace TiPABX.Tests
             return string.Join(",", texts);
         }
 
+        /// <summary>
+        /// The file's XML without its layout.
+        /// </summary>
+        static string Xml(string file)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            return doc.DocumentElement.OuterXml;
+        }
+
         static string Files(string folder)
         {
             List<string> names = new List<string>();
@@ -226,7 +238,7 @@ namespace TiPABX.Tests
         public void DownloadSendsTheConfigurationThatAnUploadGivesBack()
         {
             Start();
-            NewProject("nuovo.pbx");
+            string project = NewProject("nuovo.pbx");
             Click(form, "uiButtonNextStep");
             ClickConfCompleted("btnDownloadConf", DialogResult.Yes, DialogResult.OK);
             Assert.Equal("2.xtz,3.xtz,conf.zip,device.xml", Files(device));
@@ -242,13 +254,16 @@ namespace TiPABX.Tests
             Click(form, "uiButtonSave");
             Click(form, "uiButtonNextStep");
             ClickConfCompleted("btnDownloadConf", DialogResult.Yes, DialogResult.OK);
-            string sent = File.ReadAllText(InSystem("conf.xml"));
 
+            // The project sent, as Open reads it, and what the upload reads.
+            Click(form, "btnMenu");
+            Click(form, "btnOpen", project);
+            string sent = Xml(InSystem("conf.xml"));
             Click(form, "btnMenu");
             Click(form, "btnUpload", DialogResult.Yes, Path.Combine(dir, "caricato.pbx"));
 
             Assert.Equal(new[] { "Invio al PABX completato.", "Invio al PABX completato." }, messages.FindAll(m => !m.EndsWith("?")));
-            Assert.Equal(sent, File.ReadAllText(InSystem("conf.xml")));
+            Assert.Equal(sent, Xml(InSystem("conf.xml")));
             Assert.Equal("Cucina", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
         }
 
