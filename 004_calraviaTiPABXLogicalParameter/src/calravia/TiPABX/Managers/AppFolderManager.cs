@@ -7,9 +7,9 @@ using CalraVia.Core.Utils;
 namespace calravia.TiPABX.Managers
 {
     /// <summary>
-    /// Gives the path of each application folder. Every folder lies under one base folder, set by
-    /// Init (Program.Main passes the program folder, or the folder named by the TIPABX_FOLDER
-    /// setting).
+    /// Gives the path of each application folder. The working folders lie under one base folder, set
+    /// by Init (Program.Main passes the program folder, or the folder named by the TIPABX_FOLDER
+    /// setting); the nations, schemas and music shipped with the program stay in the program folder.
     /// </summary>
     static class AppFolderManager
     {
@@ -27,9 +27,10 @@ namespace calravia.TiPABX.Managers
             _folders.Clear();
             _folders.Add(FolderType.systemFolder, Path.Combine(baseFolder, "system"));
             _folders.Add(FolderType.temporaryFolder, Path.Combine(baseFolder, "tmp"));
-            _folders.Add(FolderType.nationFolders, Path.Combine(baseFolder, "nations"));
-            _folders.Add(FolderType.schemaFolders, Path.Combine(baseFolder, "schemas"));
-            _folders.Add(FolderType.courtesyMusicFolder, Path.Combine(baseFolder, "music"));
+            string programFolder = AppDomain.CurrentDomain.BaseDirectory;
+            _folders.Add(FolderType.nationFolders, Path.Combine(programFolder, "nations"));
+            _folders.Add(FolderType.schemaFolders, Path.Combine(programFolder, "schemas"));
+            _folders.Add(FolderType.courtesyMusicFolder, Path.Combine(programFolder, "music"));
             _folders.Add(FolderType.courtMusTmpFolder, Path.Combine(baseFolder, "musicTmp"));
 
             foreach (string folder in _folders.Values)
