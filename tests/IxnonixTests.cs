@@ -465,7 +465,7 @@ namespace TiPABX.Tests
             ixnonix.SaveConf();
             XmlDocument doc = new XmlDocument();
             doc.Load(ixnonix.ConfFileName);
-            Assert.Equal("1", doc.SelectSingleNode("/configuratore/pabx_parameters/scenari/scenario[tipo=1]/linee_urb/dosa_serratura").InnerText);
+            Assert.Equal(new[] { "1", "1", "1" }, doc.SelectNodes("/configuratore/pabx_parameters/scenari/scenario/linee_urb/dosa_serratura").Cast<XmlNode>().Select(n => n.InnerText));
         }
 
         [Fact]

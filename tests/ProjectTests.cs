@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using calravia.ixnonix;
 using calravia.ixnonix.Entity2.Project;
+using calravia.ixnonix.PropertyGrids;
 using calravia.TiPABX;
 using calravia.TiPABX.LogicalParameter.Model;
 using calravia.TiPABX.Managers;
@@ -278,6 +279,57 @@ namespace TiPABX.Tests
             Assert.Equal("Cucina", Texts(conf, "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
             Assert.Equal("54321", Texts(conf, "configuratore/setup/sicurezza/pwd_open"));
             Assert.Empty(messages);
+        }
+
+        /// <summary>The description of the first extension of the designer's project.</summary>
+        static void DescribeFirstExtension(string description)
+        {
+            foreach (PageInst page in IXNONIXHelper.controller.GetProject().Pages)
+            {
+                if (page.Cid == 2)
+                    page.GetItemsList(false, 107)[0].Properties.SetValue("description", description);
+            }
+            AppHelper.PrjManager.SetPrjModified();
+        }
+
+        [Fact]
+        public void DesignerEditsAreKeptWhenTheIXNONIXStepIsLeftBeforeSaving()
+        {
+            Start();
+            string project = NewProject("nuovo.pbx");
+            string description = "configuratore/gui/page[cid=2]/item[ID=1]/description";
+
+            // Next, then saved on the final step.
+            DescribeFirstExtension("Cucina");
+            Click(form, "uiButtonNextStep");
+            Click(form, "uiButtonSave");
+            Assert.Equal("Cucina", Texts(Path.Combine(Unpack(project), "conf.xml"), description));
+
+            // Back to the designer, then Menu and Yes to saving before Open.
+            Click(form, "uiButtonPreviousStep");
+            DescribeFirstExtension("Ufficio");
+            Click(form, "btnMenu");
+            Click(form, "btnOpen", DialogResult.Yes, project);
+            Assert.Equal("Ufficio", Texts(InSystem("conf.xml"), description));
+            Assert.Equal("Ufficio", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
+            Assert.Single(messages);
+        }
+
+        [Fact]
+        public void TheNationOfANewProjectIsChangedInTheDesigner()
+        {
+            Start();
+            NewProject("nuovo.pbx");
+            ItemInst pabx = IXNONIXHelper.controller.GetProject().Pages[0].GetItemsList(false, 101)[0];
+            ItemPropertyGrid grid = Field<ItemPropertyGrid>(AppHelper.IXNONIXManager.IXNONIXControl, "itemPropertyGrid");
+            grid.Initialize(pabx);
+
+            Assert.True(grid.CommitValue(pabx.Properties["nation"].LinkedSPGPrp, calravia.ixnonix.Utility.GenericUtility.GetString("physicPar.ixnonix.pabx.prop.nation.combo.uk")));
+            Application.DoEvents();
+            Assert.Equal("02", pabx.GetPropertyValue("nation"));
+            Click(form, "uiButtonSave");
+            Assert.Equal("1,1,1", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/scenari/scenario/linee_urb/dosa_serratura"));
+            Assert.Equal(new[] { calravia.ixnonix.Utility.GenericUtility.GetString("info.onPropChg.ChgDefParam") }, messages);
         }
 
         [Fact]

@@ -92,6 +92,13 @@ namespace calravia.TiPABX.Managers
         /// </summary>
         public void Navigate(WizardManager.NavigationTarget target, bool goToIXNONIXLastPage)
         {
+            // The designer's unsaved edits reach conf.xml, converted as Save converts them, before the
+            // IXNONIX step is left or shown again.
+            if (_wizardManager.GetCurrentStep() == WizardManager.WizardStep.IXNONIX && _ixnonixManager.IsProjectLoaded && _prjManager.IsModified())
+            {
+                _ixnonixManager.SaveConf();
+                new calravia.TiPABX.src.PhysicalParameter.IxnoNix.Converter.ProjectConverter(_ixnonixManager.ConfFileName).Run();
+            }
             WizardManager.WizardStep step = _wizardManager.Move(target);
 
             _mainForm.UpdateUI(step);
