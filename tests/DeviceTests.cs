@@ -110,6 +110,8 @@ namespace TiPABX.Tests
                 form.Dispose();
             }
             Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, null);
+            if (dir != null && Directory.Exists(dir))
+                Directory.Delete(dir, true);
             AppAttributes.AllowedProtocols = SupportedProtocol.Eth | SupportedProtocol.Serial | SupportedProtocol.USB;
         }
 
