@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using calravia.ixnonix;
@@ -15,6 +14,7 @@ using calravia.TiPABX.Utility;
 using CalraVia.Core.Utils;
 using CalraVia.Protocol.BtESUWizardV3.Parameters;
 using Xunit;
+using static TiPABX.Tests.TestFiles;
 
 namespace TiPABX.Tests
 {
@@ -22,110 +22,27 @@ namespace TiPABX.Tests
     /// Upload, download, firmware update and device info from the program's buttons, on a PABX
     /// stand-in whose storage is a copy of data/device.
     /// </summary>
-    public class DeviceTests : IDisposable
+    public class DeviceTests : ProgramWindowTest
     {
-        [DllImport("__Internal")]
-        static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
-        MainForm form;
-        string[] commandLine;
-        List<Form> answered = new List<Form>();
-        string dir;
         string device;
-        Queue<object> answers = new Queue<object>();
-        List<string> messages = new List<string>();
-        Timer timer;
 
         /// <summary>
-        /// Program's setup on the program folder, a PABX named by the setting, then the main
-        /// window shown (Load runs).
+        /// A PABX named by the setting, whose storage is a copy of data/device.
         /// </summary>
-        void Start()
+        protected override void Prepare()
         {
-            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
             device = Path.Combine(dir, "pabx");
             BTUtil.copyDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "device"), device);
             Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, device);
             DownloadManager.RebootMinDelay = 0;
             DownloadManager.RetryDelayOnReboot = 0;
-
-            // The program folder is Application.StartupPath, which Mono takes from the command
-            // line: here the test host's. It is set to the test folder, which holds TiPABX.exe
-            // and what it ships (the runner may load the assemblies from shadow copies).
-            commandLine = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(1, new string[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TiPABX.exe") });
-            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
-            Program.Init();
-            form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-
-            // Answers the modal dialogs in turn: a string is the file chosen in a file dialog, a
-            // DialogResult closes a message box (its text is kept), an Action works a form. A file
-            // dialog's form is shown again at the next use of the dialog.
-            timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                answered.RemoveAll(f => !f.Visible);
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f == form || !f.Visible || !f.Modal || answered.Contains(f))
-                        continue;
-                    answered.Add(f);
-                    if (f.GetType().Name == "MessageBoxForm")
-                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
-                    if (answer is string)
-                    {
-                        foreach (Control c in f.Controls)
-                        {
-                            if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                                c.Text = (string)answer;
-                        }
-                        ((Button)f.AcceptButton).PerformClick();
-                    }
-                    else if (answer is DialogResult)
-                        f.DialogResult = (DialogResult)answer;
-                    else
-                        ((Action<Form>)answer)(f);
-                    return;
-                }
-            };
-            timer.Start();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            if (commandLine != null)
-                mono_runtime_set_main_args(commandLine.Length, commandLine);
-            if (timer != null)
-                timer.Dispose();
-            if (form != null && !form.IsDisposed)
-            {
-                // The designer's controller is static: the next test's window starts a new one.
-                AppHelper.IXNONIXManager.CloseProject();
-                form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
-                form.Dispose();
-            }
+            base.Dispose();
             Environment.SetEnvironmentVariable(UploadManager.DeviceSetting, null);
-            if (dir != null && Directory.Exists(dir))
-                Directory.Delete(dir, true);
             AppAttributes.AllowedProtocols = SupportedProtocol.Eth | SupportedProtocol.Serial | SupportedProtocol.USB;
-        }
-
-        /// <summary>
-        /// Presses a button of a form, with the answers for the dialogs it opens; all of them must
-        /// have been asked for.
-        /// </summary>
-        void Click(object owner, string button, params object[] dialogAnswers)
-        {
-            foreach (object answer in dialogAnswers)
-                answers.Enqueue(answer);
-            Field<Button>(owner, button).PerformClick();
-            Application.DoEvents();
-            Assert.Empty(answers);
         }
 
         /// <summary>
@@ -148,41 +65,6 @@ namespace TiPABX.Tests
             Click(AppHelper.FSManager, "btnConfCompleted", all.ToArray());
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        static string Shipped(string folder, string file)
-        {
-            return Path.Combine(Path.Combine(Application.StartupPath, folder), file);
-        }
-
-        static string InSystem(string file)
-        {
-            return Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), file);
-        }
-
-        /// <summary>
-        /// New with the shipped schema and services; the project file is dir\name.
-        /// </summary>
-        string NewProject(string name)
-        {
-            string file = Path.Combine(dir, name);
-            Click(form, "btnNew", Shipped("schemas", "TiPABX_sch_4der2lin.xml"), Shipped("schemas", "_TiPABX_ser_base.xml"), file);
-            return file;
-        }
-
-        static string Texts(string file, string xpath)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(file);
-            List<string> texts = new List<string>();
-            foreach (XmlNode node in doc.SelectNodes(xpath))
-                texts.Add(node.InnerText);
-            return string.Join(",", texts);
-        }
-
         /// <summary>
         /// The file's XML without its layout.
         /// </summary>
@@ -191,15 +73,6 @@ namespace TiPABX.Tests
             XmlDocument doc = new XmlDocument();
             doc.Load(file);
             return doc.DocumentElement.OuterXml;
-        }
-
-        static string Files(string folder)
-        {
-            List<string> names = new List<string>();
-            foreach (string file in Directory.GetFiles(folder))
-                names.Add(Path.GetFileName(file));
-            names.Sort(StringComparer.Ordinal);
-            return string.Join(",", names);
         }
 
         void SetDeviceFirmware(string version)

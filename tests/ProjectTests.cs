@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using calravia.ixnonix;
@@ -14,6 +11,7 @@ using calravia.TiPABX.Managers;
 using calravia.TiPABX.Utility;
 using CalraVia.Core.Utils;
 using Xunit;
+using static TiPABX.Tests.TestFiles;
 
 namespace TiPABX.Tests
 {
@@ -21,140 +19,11 @@ namespace TiPABX.Tests
     /// New, Open and Save a project (.pbx) from the main window's buttons, on the program's own
     /// folders, appResources.dll, conversion tables, schemas and nations.
     /// </summary>
-    public class ProjectTests : IDisposable
+    public class ProjectTests : ProgramWindowTest
     {
         // The passwords ProjectFileManager writes the archives with.
         const string ProjectPassword = "PROJECT_ARCHIVE_PASSWORD";
         const string ExtraPassword = "EXTRA_ARCHIVE_PASSWORD";
-
-        [DllImport("__Internal")]
-        static extern int mono_runtime_set_main_args(int argc, string[] argv);
-
-        MainForm form;
-        string dir;
-        string[] commandLine;
-        Queue<object> answers = new Queue<object>();
-        List<string> messages = new List<string>();
-        Timer timer;
-
-        /// <summary>
-        /// Program's setup on the program folder, then the main window shown (Load runs).
-        /// </summary>
-        void Start()
-        {
-            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-
-            // The program folder is Application.StartupPath, which Mono takes from the command
-            // line: here the test host's. It is set to the folder of TiPABX.exe, as when the
-            // program is started.
-            commandLine = Environment.GetCommandLineArgs();
-            mono_runtime_set_main_args(1, new string[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TiPABX.exe") });
-            Environment.SetEnvironmentVariable(Program.BaseFolderSetting, null);
-            Program.Init();
-            form = new MainForm();
-            form.Show();
-            Application.DoEvents();
-
-            // Answers the modal dialogs in turn: a string is the file chosen in a file dialog, a
-            // DialogResult closes a message box (its text is kept), an Action works a form.
-            timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f == form || !f.Visible || !f.Modal || f.Tag == (object)this)
-                        continue;
-                    // A dialog form can be shown again (Mono's file dialogs share one): it is
-                    // answered again once it has been hidden.
-                    f.Tag = this;
-                    EventHandler hidden = null;
-                    hidden = delegate
-                    {
-                        if (!f.Visible)
-                        {
-                            f.Tag = null;
-                            f.VisibleChanged -= hidden;
-                        }
-                    };
-                    f.VisibleChanged += hidden;
-                    if (f.GetType().Name == "MessageBoxForm")
-                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    object answer = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
-                    if (answer is string && f.AcceptButton == null)
-                        f.DialogResult = DialogResult.Cancel;
-                    else if (answer is string)
-                    {
-                        foreach (Control c in f.Controls)
-                        {
-                            if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                                c.Text = (string)answer;
-                        }
-                        ((Button)f.AcceptButton).PerformClick();
-                    }
-                    else if (answer is DialogResult)
-                        f.DialogResult = (DialogResult)answer;
-                    else
-                        ((Action<Form>)answer)(f);
-                    return;
-                }
-            };
-            timer.Start();
-        }
-
-        public void Dispose()
-        {
-            if (commandLine != null)
-                mono_runtime_set_main_args(commandLine.Length, commandLine);
-            if (timer != null)
-                timer.Dispose();
-            if (form != null && !form.IsDisposed)
-            {
-                form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), form, "MainForm_FormClosing");
-                form.Dispose();
-            }
-            if (dir != null && Directory.Exists(dir))
-                Directory.Delete(dir, true);
-        }
-
-        /// <summary>
-        /// Presses a button of a form, with the answers for the dialogs it opens; all of them must
-        /// have been asked for.
-        /// </summary>
-        void Click(object owner, string button, params object[] dialogAnswers)
-        {
-            foreach (object answer in dialogAnswers)
-                answers.Enqueue(answer);
-            Field<Button>(owner, button).PerformClick();
-            Application.DoEvents();
-            Assert.Empty(answers);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-        }
-
-        static string Shipped(string folder, string file)
-        {
-            return Path.Combine(Path.Combine(Application.StartupPath, folder), file);
-        }
-
-        static string InSystem(string file)
-        {
-            return Path.Combine(AppFolderManager.GetFolder(FolderType.systemFolder), file);
-        }
-
-        /// <summary>
-        /// New with the shipped schema and services; the project file is dir\name.
-        /// </summary>
-        string NewProject(string name)
-        {
-            string file = Path.Combine(dir, name);
-            Click(form, "btnNew", Shipped("schemas", "TiPABX_sch_4der2lin.xml"), Shipped("schemas", "_TiPABX_ser_base.xml"), file);
-            return file;
-        }
 
         /// <summary>
         /// Unpacks a project file and its extra; returns the folder, with the extra in its
@@ -167,25 +36,6 @@ namespace TiPABX.Tests
             foreach (string extra in Directory.GetFiles(folder, "*.xtz"))
                 BTUtil.UnzipAll(extra, ExtraPassword, Path.Combine(folder, "extra"));
             return folder;
-        }
-
-        static string Texts(string file, string xpath)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(file);
-            List<string> texts = new List<string>();
-            foreach (XmlNode node in doc.SelectNodes(xpath))
-                texts.Add(node.InnerText);
-            return string.Join(",", texts);
-        }
-
-        static string Files(string folder)
-        {
-            List<string> names = new List<string>();
-            foreach (string file in Directory.GetFiles(folder))
-                names.Add(Path.GetFileName(file));
-            names.Sort(StringComparer.Ordinal);
-            return string.Join(",", names);
         }
 
         [Fact]

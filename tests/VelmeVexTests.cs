@@ -1,10 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Xml;
 using CalraVia.Converters.VelmeVex;
 using CalraVia.Core.Exceptions;
 using Xunit;
+using static TiPABX.Tests.TestFiles;
 
 namespace TiPABX.Tests
 {
@@ -120,16 +119,6 @@ namespace TiPABX.Tests
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
-        }
-
-        static string Texts(string file, string xpath)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(file);
-            List<string> texts = new List<string>();
-            foreach (XmlNode node in doc.SelectNodes(xpath))
-                texts.Add(node.InnerText);
-            return string.Join(",", texts);
         }
 
         static int Code(Action action)
