@@ -56,7 +56,6 @@ namespace TiPABX.Tests
             // can answer the dialogs the button opens.
             all.Add((Action<Form>)(f => f.BeginInvoke((MethodInvoker)delegate
             {
-                Field<Button>(f, button).Enabled = true;
                 Field<Button>(f, button).PerformClick();
                 Field<Button>(f, "btnClose").PerformClick();
             })));
@@ -148,7 +147,6 @@ namespace TiPABX.Tests
             Start();
             NewProject("nuovo.pbx");
             Click(form, "uiButtonNextStep");
-            // The designer disables the button and nothing enables it; ClickConfCompleted does.
             ClickConfCompleted("btnDownloadNat", DialogResult.Yes, DialogResult.OK);
 
             Assert.Equal("3.xtz,device.xml", Files(device));

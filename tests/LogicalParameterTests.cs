@@ -211,6 +211,10 @@ namespace TiPABX.Tests
             Assert.Equal("*1*1*11##", Value(commands, commands.IdOpenCommands[0].idOpen).DisplayString);
             Assert.Equal("Comando 1", Value(commands, commands.IdOpenCommands[1].idDescription).DisplayString);
             Assert.Equal("2 prefissi configurati", ButtonRow(Grid<PGAreaCodes>(c)).Property.Value.DisplayString);
+            // The suppliers follow the area codes under the blocks.
+            BTTreeNode suppliers = (BTTreeNode)((BTTreeNode)firstLevel["blocks"]).Nodes[1];
+            PGSuppliers supplierGrid = (PGSuppliers)Field<PropGridMap>(sync, "pgMap").GetPropertyGrid(suppliers.AttributesKey);
+            Assert.Equal("Gestore1", Value(supplierGrid, supplierGrid.IdSuppliers[0].idDescription).DisplayString);
         }
 
         [Fact]

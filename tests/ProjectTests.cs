@@ -183,6 +183,24 @@ namespace TiPABX.Tests
         }
 
         [Fact]
+        public void NewAndOpenClearTheValidityOfTheProjectBefore()
+        {
+            Start();
+            Assert.True(form.uiStatusBar.ShowItemToolTips);
+            string project = NewProject("nuovo.pbx");
+
+            AppHelper.PrjValidityManager.CheckValidity(form);
+            Assert.NotNull(form.uiStatusBar.Panels["validity"].Image);
+            Click(form, "btnMenu");
+            Click(form, "btnOpen", project);
+            Assert.Null(form.uiStatusBar.Panels["validity"].Image);
+
+            AppHelper.PrjValidityManager.CheckValidity(form);
+            NewProject("altro.pbx");
+            Assert.Equal(string.Empty, form.uiStatusBar.Panels["validity"].ToolTipText);
+        }
+
+        [Fact]
         public void OpeningWhatIsNotAProjectKeepsTheOpenOne()
         {
             Start();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
@@ -8,6 +9,8 @@ using calravia.TiPABX;
 using calravia.TiPABX.Managers;
 using calravia.TiPABX.Utility;
 using calravia.TiPABX.LogicalParameter.Gui;
+using calravia.TiPABX.LogicalParameter.Gui.PropGrid;
+using calravia.TiPABX.LogicalParameter.Service;
 using calravia.TiPABX.Shell.Gui;
 using Janus.Windows.UI.CommandBars;
 using Xunit;
@@ -302,6 +305,28 @@ namespace TiPABX.Tests
         }
 
         [Fact]
+        public void LogicalParametersMarkTheProjectModifiedOnlyWhenOkEndsAChange()
+        {
+            Start();
+            LoadProject();
+            Click(form, "uiButtonNextStep");
+            Click(form, "uiButtonNextStep");
+
+            foreach (string button in new[] { "uiButtonCancel", "uiButtonOK" })
+            {
+                OnDialog(f => f is FormLogicalParameters, f =>
+                {
+                    UISynchronize sync = Field<UISynchronize>(AppHelper.LPScenariManager.Component, "uiSync");
+                    PGAuthentication auth = Field<Dictionary<string, BTPropertyGrid>>(Field<PropGridMap>(sync, "pgMap"), "grids").Values.OfType<PGAuthentication>().First();
+                    Assert.True(auth.CommitValue(auth.FindProperty(auth.IdPwdOpen), "54321"));
+                    Field<Button>(f, button).PerformClick();
+                });
+                Field<Button>(AppHelper.FSManager, "btnLogicalParameters").PerformClick();
+                Assert.Equal(button == "uiButtonOK", AppHelper.PrjManager.IsModified());
+            }
+        }
+
+        [Fact]
         public void PhysicalConfigRewritesDerivatiAndLineeUrbane()
         {
             Start();
@@ -323,6 +348,7 @@ namespace TiPABX.Tests
             Assert.Equal(4, doc.SelectNodes("configuratore/pabx_parameters/derivati/derivato").Count);
             Assert.Equal("4", doc.SelectSingleNode("configuratore/pabx_parameters/derivati/derivato[4]/l_der").InnerText);
             Assert.Equal(3, doc.SelectNodes("configuratore/pabx_parameters/linee_urbane/linea_urbana").Count);
+            Assert.Equal("8", doc.SelectSingleNode("configuratore/pabx_parameters/derivati/max_der").InnerText);
             Assert.True(AppHelper.PrjManager.IsModified());
         }
 

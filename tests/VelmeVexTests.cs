@@ -93,7 +93,11 @@ namespace TiPABX.Tests
             string dir = NewDir();
             new TiPABXProjectConverter(dir, Data("nested.csv"), string.Empty).FromSingleToNewMultiple(Data("single.xml"), dir, true);
 
-            Assert.Equal("1,0,0,1", Texts(Path.Combine(dir, "servizi.xml"), "servizi/scenari/scenario/linee_urb/linea_urb/dosa_ch_gen"));
+            string servizi = Path.Combine(dir, "servizi.xml");
+            Assert.Equal("1,0,0,1", Texts(servizi, "servizi/scenari/scenario/linee_urb/linea_urb/dosa_ch_gen"));
+            // One scenari holding both scenarios, each with one linee_urb.
+            Assert.Equal("1001", Texts(servizi, "servizi/scenari"));
+            Assert.Equal("10,01", Texts(servizi, "servizi/scenari/scenario/linee_urb"));
         }
 
         [Fact]

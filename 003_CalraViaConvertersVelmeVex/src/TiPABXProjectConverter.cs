@@ -248,7 +248,7 @@ namespace CalraVia.Converters.VelmeVex
                                         foreach (XmlNode node in xmlNodeList)
                                         {
                                             startNode = newXmlConfFile.DocumentElement;
-                                            destinationNode = GetNode(newXmlConfFile, startNode, GFdNodeXPath, node.NodeType, indexChildElement);
+                                            destinationNode = GetNode(newXmlConfFile, startNode, GFdNodeXPath, node.NodeType, 0);
                                             // When the destination has an extra level under the
                                             // grandparent, that unique child is created as well so
                                             // the copy below can find it by index.

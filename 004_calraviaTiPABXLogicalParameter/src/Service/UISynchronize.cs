@@ -423,6 +423,7 @@ namespace calravia.TiPABX.LogicalParameter.Service
             BTTreeNode ttnblk = new BTTreeNode(Gui.PropGrid.Descriptor.BlocksDescriptor.Description, key, ImageIndex.BlocchiTelefonici, ImageIndex.BlocchiTelefonici, false);
 
             CreateNodeAreaCodes(ttnblk, this.modelBlocks);
+            CreateNodeSuppliers(ttnblk, this.modelBlocks);
 
             this.root.Nodes.Add(ttnblk);
             this.htFirstLevelNodes.Add("blocks", ttnblk);

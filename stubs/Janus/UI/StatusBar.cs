@@ -153,6 +153,7 @@ namespace Janus.Windows.UI.StatusBar
         {
             _panels = new UIStatusBarPanelCollection(this);
             SizingGrip = false;
+            ShowItemToolTips = true;
         }
 
         public event StatusBarEventHandler PanelClick;

@@ -58,7 +58,6 @@ namespace calravia.TiPABX
             // btnDownloadNat
             // 
             this.btnDownloadNat.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnDownloadNat.Enabled = false;
             this.btnDownloadNat.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnDownloadNat.Icon = ((System.Drawing.Icon)(resources.GetObject("btnDownloadNat.Icon")));
             this.btnDownloadNat.Location = new System.Drawing.Point(416, 74);

@@ -174,8 +174,7 @@ namespace calravia.TiPABX
                 txtErrMsg.Visible = true;
 
                 // An invalid project disables the configuration download; the other action buttons
-                // keep their designer state, and the countries button starts disabled in the
-                // designer and is never enabled here.
+                // keep their designer state.
                 btnDownloadConf.Enabled = false;
             }
             else

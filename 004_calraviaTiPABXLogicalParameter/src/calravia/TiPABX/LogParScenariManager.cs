@@ -17,9 +17,10 @@ namespace calravia.TiPABX
     {
         private string confFileName;
         private LogicalParameterScenariComponent component;
+        private bool modified;
 
         /// <summary>
-        /// Raised when a value is changed in the editor.
+        /// Raised when the editor ends with OK after a value was changed.
         /// </summary>
         public event ProjectModifiedEventHandler ProjectModified;
 
@@ -110,9 +111,14 @@ namespace calravia.TiPABX
                 // The form subscribes to the step event before the first step is raised.
                 form.AddComponentToPanel(CreateComponent());
                 component.Initialize(nodeKey);
+                modified = false;
                 result = form.ShowDialog(owner);
                 if (result == DialogResult.OK)
+                {
                     SaveConf();
+                    if (modified && ProjectModified != null)
+                        ProjectModified();
+                }
                 CloseComponent();
             }
             return result;
@@ -167,8 +173,7 @@ namespace calravia.TiPABX
 
         private void component_ProjectModified()
         {
-            if (ProjectModified != null)
-                ProjectModified();
+            modified = true;
         }
     }
 }

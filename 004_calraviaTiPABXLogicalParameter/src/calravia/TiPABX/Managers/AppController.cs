@@ -178,6 +178,7 @@ namespace calravia.TiPABX.Managers
             try
             {
                 _ixnonixManager.CloseProject();
+                _statusBarManager.SetValidity(null);
                 // GetAppResources keeps the sub folders; the previous project's wav folder must not
                 // end up in the new one.
                 AppFolderManager.ClearFolder(FolderType.systemFolder, BTUtil.DeleteOptions.Files);
@@ -239,6 +240,7 @@ namespace calravia.TiPABX.Managers
             try
             {
                 _ixnonixManager.CloseProject();
+                _statusBarManager.SetValidity(null);
                 AppFolderManager.ClearFolder(FolderType.systemFolder, BTUtil.DeleteOptions.Files);
                 _prjManager.GetAppResources();
                 BTUtil.copyDirectory(workingFolder, AppFolderManager.GetFolder(FolderType.systemFolder));
@@ -358,6 +360,7 @@ namespace calravia.TiPABX.Managers
             try
             {
                 _ixnonixManager.CloseProject();
+                _statusBarManager.SetValidity(null);
                 AppFolderManager.ClearFolder(FolderType.systemFolder, BTUtil.DeleteOptions.Files);
                 _prjManager.GetAppResources();
                 BTUtil.copyDirectory(workingFolder, AppFolderManager.GetFolder(FolderType.systemFolder));

@@ -99,7 +99,7 @@ namespace calravia.TiPABX.PhysicalParameter.Test.Parser
                 StringBuilder builder = new StringBuilder();
 
                 // Entries get IDs and l_der values from 1 to numDer. If numDer is 0 or less,
-                // derivati is left empty.
+                // no derivato is written.
                 for (int i = 1; i <= numDer; i++)
                 {
                     builder.AppendLine("<derivato>");
@@ -121,9 +121,7 @@ namespace calravia.TiPABX.PhysicalParameter.Test.Parser
                     builder.AppendLine("</derivato>");
                 }
 
-                // Setting InnerXml replaces everything under derivati, not only the removed
-                // derivato entries.
-                derivati.InnerXml = builder.ToString();
+                derivati.InnerXml += builder.ToString();
 
                 //Salvo il file xml
                 BTUtil.WriteXMLToFile(doc, xmlConfName, BTUtil.XMLSupportedEncoding.UTF8, false);
