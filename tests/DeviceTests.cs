@@ -105,7 +105,7 @@ namespace TiPABX.Tests
             Assert.True(File.Exists(project));
             Assert.Equal(WizardManager.WizardStep.IXNONIX, AppHelper.WizardManager.GetCurrentStep());
             Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
-            Assert.Equal("20,21,22,23", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
+            Assert.Equal("1,2,3,4", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
             Assert.Equal("11.wav,12.wav,it_messages.xml", Files(InSystem("wav")));
         }
 

@@ -15,6 +15,7 @@ using calravia.ixnonix.PrjValidity;
 using calravia.ixnonix.PropertyGrids;
 using calravia.ixnonix.skins;
 using calravia.ixnonix.Utility;
+using calravia.TiPABX.Utility;
 using CalraVia.GUI.Template.v2;
 using Janus.Windows.UI.Dock;
 using VisualHint.SmartPropertyGrid;
@@ -536,6 +537,42 @@ namespace TiPABX.Tests
             List<string> invalid = ixnonix.CheckAllProjectBeforeSave();
             Assert.Equal(2, invalid.Count);
             Assert.All(invalid, m => Assert.Equal(GenericUtility.GetString("ixnonix.gen.page") + " 'Gruppo' --> " + GenericUtility.GetString("err.itemsNotContiguous"), m));
+        }
+
+        /// <summary>
+        /// The designer in the program, on the files it ships and the project New writes.
+        /// </summary>
+        public class InTheProgram : ProgramWindowTest
+        {
+            static void Command(string button)
+            {
+                Field<ToolStrip>(AppHelper.IXNONIXManager.IXNONIXControl, "toolStripCommands").Items[button].PerformClick();
+                Application.DoEvents();
+            }
+
+            [Fact]
+            public void AnExtensionAndALineAreAddedToANewProject()
+            {
+                Start();
+                NewProject("nuovo.pbx");
+                IxnonixTests.Click(Cell(0, 2), MouseButtons.Left);
+                Field<ItemPropertyGrid>(AppHelper.IXNONIXManager.IXNONIXControl, "itemPropertyGrid").CommitValue(Project.Pages[0].GetItemAt(0, 2).Properties["expansions"].LinkedSPGPrp, "4");
+                Command("btnNext");
+                DropFromToolbox(108, Cell(1, 0));
+                Assert.Equal("5", Project.GetCurrentPage().GetItemAt(1, 0).GetPropertyValue("l_der"));
+                for (int i = 0; i < 4; i++)
+                    Command("btnNext");
+                DropFromToolbox(109, Cell(0, 0));
+                Assert.Equal("3", Project.GetCurrentPage().GetItemAt(0, 0).GetPropertyValue("ID"));
+                Command("btnNext");
+                Command("btnPrev");
+                Assert.Equal(5, Project.PageIndex);
+                Assert.Empty(messages);
+
+                Click(form, "uiButtonSave");
+                Assert.Equal("1,2,3,4,5", TestFiles.Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
+                Assert.Equal("1,2,3,4", TestFiles.Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/scenari/scenario[1]/derivato/l_der"));
+            }
         }
     }
 }

@@ -49,14 +49,14 @@ namespace TiPABX.Tests
             string extra = Path.Combine(archive, "extra");
             Assert.Equal("01_default.xml,01_messages.xml,01_nation.xml,01_numbers.xml,rubrica.xml,schema.xml,servizi.xml", Files(Path.Combine(extra, "1")));
             Assert.Equal("11.alaw,12.alaw,it_messages.xml", Files(Path.Combine(extra, "1", "wav")));
-            Assert.Equal("20,21,22,23", Texts(Path.Combine(extra, "1", "schema.xml"), "schema/derivati/derivato/l_der"));
+            Assert.Equal("1,2,3,4", Texts(Path.Combine(extra, "1", "schema.xml"), "schema/derivati/derivato/l_der"));
             Assert.Equal("00,11,22", Texts(Path.Combine(extra, "1", "servizi.xml"), "servizi/scenari/scenario/tipo"));
 
             Assert.Equal(WizardManager.WizardStep.IXNONIX, AppHelper.WizardManager.GetCurrentStep());
             Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
             Assert.Equal(project, AppHelper.PrjManager.FileName);
             Assert.Equal("107,107,108,108", Texts(InSystem("conf.xml"), "configuratore/gui/page[cid=2]/item/cid"));
-            Assert.Equal("Derivato 20", Texts(InSystem("conf.xml"), "configuratore/gui/page[cid=2]/item[ID=1]/description"));
+            Assert.Equal("Derivato 1", Texts(InSystem("conf.xml"), "configuratore/gui/page[cid=2]/item[ID=1]/description"));
         }
 
         [Fact]
@@ -69,7 +69,7 @@ namespace TiPABX.Tests
 
             Assert.Equal(project, AppHelper.PrjManager.FileName);
             Assert.True(AppHelper.IXNONIXManager.IsProjectLoaded);
-            Assert.Equal("20,21,22,23", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
+            Assert.Equal("1,2,3,4", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
             Assert.Equal("0", Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/linee_urbane/mod_accesso"));
             Assert.Equal("11.wav,12.wav,it_messages.xml", Files(InSystem("wav")));
 
