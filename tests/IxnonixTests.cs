@@ -358,6 +358,14 @@ namespace TiPABX.Tests
         }
 
         [Fact]
+        public void ARightPressOnAnItemOffersCopyAndCut()
+        {
+            Open(false);
+            Raise(Descendants(Cell(0, 0).CurrentItem).OfType<Label>().First(), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Assert.Equal(Janus.Windows.UI.InheritableBoolean.True, Field<Janus.Windows.UI.CommandBars.UICommandManager>(ixnonix, "uiCommandManager").ContextMenus[0].Commands["cut"].Visible);
+        }
+
+        [Fact]
         public void PagesAreNavigatedAndAReplicaIsAddedAndDeleted()
         {
             Open(false);

@@ -146,6 +146,7 @@ namespace calravia.ixnonix
             p.MouseDown += new MouseEventHandler(internalPanel_MouseDown);
             p.DoubleClick += new EventHandler(internalPanel_DoubleClick);
             SubscribeMouseMove(p);
+            SubscribeRightPress(p);
         }
 
         /// <summary>
@@ -192,6 +193,25 @@ namespace calravia.ixnonix
         private void internalPanel_MouseMove(object sender, MouseEventArgs e)
         {
             this.OnMouseMove(e);
+        }
+
+        /// <summary>
+        /// The inner boxes of the item pass on only left presses: a right press on any of them is
+        /// raised as a press of the cell, so the context menu opens on the item
+        /// </summary>
+        private void SubscribeRightPress(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                child.MouseDown += new MouseEventHandler(internalPanel_RightPress);
+                SubscribeRightPress(child);
+            }
+        }
+
+        private void internalPanel_RightPress(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+                internalPanel_MouseDown(sender, e);
         }
 
         private void internalPanel_MouseDown(object sender, MouseEventArgs e)
