@@ -65,6 +65,16 @@ namespace CalraVia.GUI.CommonComponents.Grids.PropertyGrids
             _tooltip.Show(message, inPlaceCtrl, 0, inPlaceCtrl.Height, 5000);
         }
 
+        /// <summary>
+        /// A refused value shows the validator's message in a balloon under the editor.
+        /// </summary>
+        protected override void OnValueValidation(ValueValidationEventArgs e)
+        {
+            base.OnValueValidation(e);
+            if (InPlaceControl != null)
+                ShowTooltip(e.Message, null, InPlaceControl, e.PropertyEnum, MessageLevel.warning);
+        }
+
         class StatusDrawManager : DotnetDrawManager
         {
             public override void DrawPropertyValueBackground(Graphics graphics, Rectangle rect, PropertyEnumerator enumerator, PropertyValue.DrawValueIn drawValueIn)
