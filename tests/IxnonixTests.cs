@@ -417,6 +417,17 @@ namespace TiPABX.Tests
         }
 
         [Fact]
+        public void ATextHoldingMarkupCharactersIsSavedAndReadBack()
+        {
+            Open(false);
+            Click(Cell(0, 0), MouseButtons.Left);
+            Edit(Project.Pages[0].GetItemAt(0, 0), "descr", "R&D <1>");
+            ixnonix.SaveConf();
+            ixnonix.OpenProject(false);
+            Assert.Equal("R&D <1>", Project.Pages[0].GetItemAt(0, 0).Descr);
+        }
+
+        [Fact]
         public void TheSkinChosenAmongTwoIsUnpacked()
         {
             MakeFolder(false);

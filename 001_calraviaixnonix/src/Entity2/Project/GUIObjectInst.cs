@@ -260,9 +260,9 @@ namespace calravia.ixnonix.Entity2.Project
             
             for (int i = 0; i < this.Properties.Count; i++)
             {
-                // writes the properties of the element
+                // writes the properties of the element; a text is escaped, the other values may be XML
                 if (!this.Properties[i].PName.Trim().Equals(string.Empty))
-                    sb.AppendLine(s + string.Format("<{0}>{1}</{0}>", this.Properties[i].PName, this.Properties[i].PValue1));
+                    sb.AppendLine(s + string.Format("<{0}>{1}</{0}>", this.Properties[i].PName, this.Properties[i].RequiresTextValidation() ? System.Security.SecurityElement.Escape(this.Properties[i].PValue1) : this.Properties[i].PValue1));
             }
             return sb.ToString();
         }
