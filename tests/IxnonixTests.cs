@@ -592,6 +592,21 @@ namespace TiPABX.Tests
                 Assert.Equal("1,2,3,4,5", TestFiles.Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
                 Assert.Equal("1,2,3,4", TestFiles.Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/scenari/scenario[1]/derivato/l_der"));
             }
+
+            [Fact]
+            public void TheLanguageChosenReachesTheDesignerOpenedBefore()
+            {
+                Start();
+                NewProject("nuovo.pbx");
+                foreach (int language in new int[] { 1, 0 })
+                {
+                    Click(form, "btnMenu");
+                    answers.Enqueue((Action<Form>)(f => { Field<ComboBox>(f, "cmbLanguage").SelectedIndex = language; Field<Button>(f, "btnOk").PerformClick(); }));
+                    typeof(calravia.TiPABX.MainForm).GetMethod("uiCommandManager_CommandClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { this, new Janus.Windows.UI.CommandBars.CommandEventArgs(new Janus.Windows.UI.CommandBars.UICommand("language")) });
+                    Click(form, "uiButtonNextStep");
+                    Assert.Equal(language == 1 ? "Next" : "Avanti", Field<ToolStrip>(AppHelper.IXNONIXManager.IXNONIXControl, "toolStripCommands").Items["btnNext"].Text);
+                }
+            }
         }
     }
 }

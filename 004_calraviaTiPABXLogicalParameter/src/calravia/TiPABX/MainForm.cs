@@ -543,6 +543,9 @@ namespace calravia.TiPABX
             this.InitCaptions();
             this.UpdateTabControlText();
             AppHelper.StatusBarManager.RefreshStatusBar();
+            // The designer takes the language when it starts: it starts again when shown next (the
+            // language is chosen on the start menu, where the designer's edits are in conf.xml).
+            AppHelper.IXNONIXManager.CloseProject();
         }
 
         /// <summary>
