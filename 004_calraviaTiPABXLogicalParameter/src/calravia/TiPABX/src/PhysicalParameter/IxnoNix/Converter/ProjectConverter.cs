@@ -511,7 +511,7 @@ namespace calravia.TiPABX.src.PhysicalParameter.IxnoNix.Converter
                         builder.AppendLine("<derivato>");
                         builder.AppendLine("  <ID>" + der.ID + "</ID>");
                         builder.AppendLine("  <l_der>" + der.LDer + "</l_der>");
-                        builder.AppendLine("  <descrizione>" + der.Descrizione + "</descrizione>");
+                        builder.AppendLine("  <descrizione>" + System.Security.SecurityElement.Escape(der.Descrizione) + "</descrizione>");
 
                         builder.AppendLine("  <tipo_derivato>");
                         builder.AppendLine("     <segreteria>" + der.tipo.Segreteria + "</segreteria>");
