@@ -15,6 +15,7 @@ using calravia.ixnonix.PrjValidity;
 using calravia.ixnonix.PropertyGrids;
 using calravia.ixnonix.skins;
 using calravia.ixnonix.Utility;
+using calravia.TiPABX.Utility;
 using CalraVia.GUI.Template.v2;
 using Janus.Windows.UI.Dock;
 using VisualHint.SmartPropertyGrid;
@@ -357,6 +358,14 @@ namespace TiPABX.Tests
         }
 
         [Fact]
+        public void ARightPressOnAnItemOffersCopyAndCut()
+        {
+            Open(false);
+            Raise(Descendants(Cell(0, 0).CurrentItem).OfType<Label>().First(), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Assert.Equal(Janus.Windows.UI.InheritableBoolean.True, Field<Janus.Windows.UI.CommandBars.UICommandManager>(ixnonix, "uiCommandManager").ContextMenus[0].Commands["cut"].Visible);
+        }
+
+        [Fact]
         public void PagesAreNavigatedAndAReplicaIsAddedAndDeleted()
         {
             Open(false);
@@ -405,6 +414,17 @@ namespace TiPABX.Tests
             ixnonix.OpenProject(false);
             Assert.Equal(before, Project.ToXML());
             Assert.Equal("Salvato", PanelText(Cell(0, 0)));
+        }
+
+        [Fact]
+        public void ATextHoldingMarkupCharactersIsSavedAndReadBack()
+        {
+            Open(false);
+            Click(Cell(0, 0), MouseButtons.Left);
+            Edit(Project.Pages[0].GetItemAt(0, 0), "descr", "R&D <1>");
+            ixnonix.SaveConf();
+            ixnonix.OpenProject(false);
+            Assert.Equal("R&D <1>", Project.Pages[0].GetItemAt(0, 0).Descr);
         }
 
         [Fact]
@@ -536,6 +556,57 @@ namespace TiPABX.Tests
             List<string> invalid = ixnonix.CheckAllProjectBeforeSave();
             Assert.Equal(2, invalid.Count);
             Assert.All(invalid, m => Assert.Equal(GenericUtility.GetString("ixnonix.gen.page") + " 'Gruppo' --> " + GenericUtility.GetString("err.itemsNotContiguous"), m));
+        }
+
+        /// <summary>
+        /// The designer in the program, on the files it ships and the project New writes.
+        /// </summary>
+        public class InTheProgram : ProgramWindowTest
+        {
+            static void Command(string button)
+            {
+                Field<ToolStrip>(AppHelper.IXNONIXManager.IXNONIXControl, "toolStripCommands").Items[button].PerformClick();
+                Application.DoEvents();
+            }
+
+            [Fact]
+            public void AnExtensionAndALineAreAddedToANewProject()
+            {
+                Start();
+                NewProject("nuovo.pbx");
+                IxnonixTests.Click(Cell(0, 2), MouseButtons.Left);
+                Field<ItemPropertyGrid>(AppHelper.IXNONIXManager.IXNONIXControl, "itemPropertyGrid").CommitValue(Project.Pages[0].GetItemAt(0, 2).Properties["expansions"].LinkedSPGPrp, "4");
+                Command("btnNext");
+                DropFromToolbox(108, Cell(1, 0));
+                Assert.Equal("5", Project.GetCurrentPage().GetItemAt(1, 0).GetPropertyValue("l_der"));
+                for (int i = 0; i < 4; i++)
+                    Command("btnNext");
+                DropFromToolbox(109, Cell(0, 0));
+                Assert.Equal("3", Project.GetCurrentPage().GetItemAt(0, 0).GetPropertyValue("ID"));
+                Command("btnNext");
+                Command("btnPrev");
+                Assert.Equal(5, Project.PageIndex);
+                Assert.Empty(messages);
+
+                Click(form, "uiButtonSave");
+                Assert.Equal("1,2,3,4,5", TestFiles.Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/derivati/derivato/l_der"));
+                Assert.Equal("1,2,3,4", TestFiles.Texts(InSystem("conf.xml"), "configuratore/pabx_parameters/scenari/scenario[1]/derivato/l_der"));
+            }
+
+            [Fact]
+            public void TheLanguageChosenReachesTheDesignerOpenedBefore()
+            {
+                Start();
+                NewProject("nuovo.pbx");
+                foreach (int language in new int[] { 1, 0 })
+                {
+                    Click(form, "btnMenu");
+                    answers.Enqueue((Action<Form>)(f => { Field<ComboBox>(f, "cmbLanguage").SelectedIndex = language; Field<Button>(f, "btnOk").PerformClick(); }));
+                    typeof(calravia.TiPABX.MainForm).GetMethod("uiCommandManager_CommandClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { this, new Janus.Windows.UI.CommandBars.CommandEventArgs(new Janus.Windows.UI.CommandBars.UICommand("language")) });
+                    Click(form, "uiButtonNextStep");
+                    Assert.Equal(language == 1 ? "Next" : "Avanti", Field<ToolStrip>(AppHelper.IXNONIXManager.IXNONIXControl, "toolStripCommands").Items["btnNext"].Text);
+                }
+            }
         }
     }
 }
