@@ -145,8 +145,7 @@ namespace calravia.ixnonix
             this.Controls.Add(p);
             p.MouseDown += new MouseEventHandler(internalPanel_MouseDown);
             p.DoubleClick += new EventHandler(internalPanel_DoubleClick);
-            SubscribeMouseMove(p);
-            SubscribeRightPress(p);
+            SubscribeInnerBoxes(p);
         }
 
         /// <summary>
@@ -181,31 +180,23 @@ namespace calravia.ixnonix
 
         /// <summary>
         /// The moves over the item and its inner boxes are raised as moves of the cell, so a drag
-        /// can start from any point of the item
+        /// can start from any point of the item. The inner boxes pass on only left presses: a
+        /// right press on any of them is raised as a press of the cell, so the context menu opens
+        /// on the item
         /// </summary>
-        private void SubscribeMouseMove(Control c)
+        private void SubscribeInnerBoxes(Control c)
         {
             c.MouseMove += new MouseEventHandler(internalPanel_MouseMove);
             foreach (Control child in c.Controls)
-                SubscribeMouseMove(child);
+            {
+                child.MouseDown += new MouseEventHandler(internalPanel_RightPress);
+                SubscribeInnerBoxes(child);
+            }
         }
 
         private void internalPanel_MouseMove(object sender, MouseEventArgs e)
         {
             this.OnMouseMove(e);
-        }
-
-        /// <summary>
-        /// The inner boxes of the item pass on only left presses: a right press on any of them is
-        /// raised as a press of the cell, so the context menu opens on the item
-        /// </summary>
-        private void SubscribeRightPress(Control c)
-        {
-            foreach (Control child in c.Controls)
-            {
-                child.MouseDown += new MouseEventHandler(internalPanel_RightPress);
-                SubscribeRightPress(child);
-            }
         }
 
         private void internalPanel_RightPress(object sender, MouseEventArgs e)
