@@ -94,39 +94,39 @@ namespace calravia.ixnonix.DataAccessLayer
         {
             LoadXml(xmlPath);
 
-            // Only the first page whose cid child equals 10 is inspected, and within it only the
-            // first item holding each ir tag.
+            // Only the first page whose cid child equals 10 is inspected, and within it every
+            // item holding each ir tag.
             XmlNode page = _doc.SelectSingleNode("/configuratore/gui/page[cid=10]");
 
             if (page == null)
                 return false;
 
-            if (page.SelectSingleNode("multimediasources/item/irpause") != null)
+            foreach (XmlNode irNode in page.SelectNodes("multimediasources/item/irpause"))
             {
-                string idUsedInPauseItem = page.SelectSingleNode("multimediasources/item/irpause").InnerText;
+                string idUsedInPauseItem = irNode.InnerText;
                 // Ordinal string comparison with no trimming, so whitespace around the stored id
                 // makes it not match.
                 if (idUsedInPauseItem == id)
                     return true;
             }
 
-            if (page.SelectSingleNode("multimediasources/item/irplay") != null)
+            foreach (XmlNode irNode in page.SelectNodes("multimediasources/item/irplay"))
             {
-                string idUsedInPlayItem = page.SelectSingleNode("multimediasources/item/irplay").InnerText;
+                string idUsedInPlayItem = irNode.InnerText;
                 if (idUsedInPlayItem == id)
                     return true;
             }
 
-            if (page.SelectSingleNode("multimediasources/item/iron") != null)
+            foreach (XmlNode irNode in page.SelectNodes("multimediasources/item/iron"))
             {
-                string idUsedInOnItem = page.SelectSingleNode("multimediasources/item/iron").InnerText;
+                string idUsedInOnItem = irNode.InnerText;
                 if (idUsedInOnItem == id)
                     return true;
             }
 
-            if (page.SelectSingleNode("multimediasources/item/iroff") != null)
+            foreach (XmlNode irNode in page.SelectNodes("multimediasources/item/iroff"))
             {
-                string idUsedInOffItem = page.SelectSingleNode("multimediasources/item/iroff").InnerText;
+                string idUsedInOffItem = irNode.InnerText;
                 if (idUsedInOffItem == id)
                     return true;
             }
