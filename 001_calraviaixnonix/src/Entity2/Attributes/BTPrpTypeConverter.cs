@@ -108,9 +108,8 @@ namespace calravia.ixnonix.Entity2.Attributes
 
                     foreach (ComboItem item in combo.ListItem)
                     {
-                        // This branch dereferences value, so a null value throws even though it
-                        // was handled above.
-                        if (value.ToString().Equals(item.Value.ToString()))
+                        // A null value matches no item and is shown as an empty string.
+                        if (value != null && value.ToString().Equals(item.Value.ToString()))
                         {
                             if (att is ComboDataSource)
                             {
