@@ -329,7 +329,7 @@ namespace calravia.ixnonix.Entity2.Project
             // The order matters. The item is copied to the destination first and only then cleared
             // from the source. Clearing first would make GetItemAt return the placeholder, and
             // that placeholder would be moved instead. If source and destination are the same
-            // slot, the final RemoveItem leaves the slot empty.
+            // slot, the source is not cleared.
             _sourceItemOld = GetItemAt(sourceRow, sourceCol);
             // These four values describe the move for the observer. The old destination is
             // recorded as a new placeholder rather than the element that was really there. Besides
@@ -340,7 +340,8 @@ namespace calravia.ixnonix.Entity2.Project
 
             _destItemNew = new NullGUIObjectInst();
             _sourceItemNew = _sourceItemOld;
-            RemoveItem(sourceRow, sourceCol);
+            if (sourceRow != destRow || sourceCol != destCol)
+                RemoveItem(sourceRow, sourceCol);
 
             IXNONIXHelper.logger.Log("[PageInst][MoveItem] Moved prj item from ({0},{1}) to ({2},{3})",
                                     sourceRow.ToString(), sourceCol.ToString(), destRow.ToString(), destCol.ToString());
@@ -755,13 +756,13 @@ namespace calravia.ixnonix.Entity2.Project
         internal ItemInst GetPreviousItem(ItemInst addedItemRef,int startFrom)
         {
             // The same list positions apply here. startFrom must be no greater than the number of
-            // items, otherwise indexing throws. The loop stops before position 0, so a link in the
-            // first position is never returned. addedItemRef is not used in the search.
+            // items, otherwise indexing throws. The loop includes position 0, so a link in the
+            // first position can be returned. addedItemRef is not used in the search.
             List<ItemInst> items = GetItemsList();
             int i = -1;
             
             i = startFrom - 1;
-            for (; i > 0; i--)
+            for (; i >= 0; i--)
             {
                 ItemInst curr = items[i];
                 if (curr.GUIObj is Link)
