@@ -237,6 +237,7 @@ namespace calravia.ixnonix.Entity2.Project {
                           "</page>";
 
                     stringBuilder.AppendLine(tab + analogPageXML);
+                    audScenarioSaved = true;
                 }
 
 
@@ -275,11 +276,13 @@ namespace calravia.ixnonix.Entity2.Project {
 
         internal int GetNextPage() {
             IXNONIXHelper.logger.Log("[GetNextPage] current page index = {0}", _currentPageIndex);
+            int startPageIndex = _currentPageIndex;
             bool finished = false;
             // si cicla finchè non si  trova una master page (cioè quelle presenti nelle tabelle PRG)
             do {
                 if (_currentPageIndex + 1 >= pages.Count) {
                     IXNONIXHelper.logger.Log("[GetNextPage] last page - return");
+                    _currentPageIndex = startPageIndex;
                     return -1;
                 }
                 else {
@@ -347,7 +350,7 @@ namespace calravia.ixnonix.Entity2.Project {
         }
 
         internal List<PageInst> GetPageGroupFromPage(PageInst page) {
-            return GetPageGroup(_currentPageIndex);
+            return GetPageGroup(page);
         }
 
         private List<PageInst> GetGroup(PageInst p) {
@@ -738,7 +741,7 @@ namespace calravia.ixnonix.Entity2.Project {
             }
             else {
                 if (currentPage.ReplicaId == 0) {
-                    return (maxIndex + replicaPages.Count - 1);
+                    return (currentPageIndex + replicaPages.Count - 1);
                 }
 
                 // 2d attempt: a replica page has no link ( discendants )
