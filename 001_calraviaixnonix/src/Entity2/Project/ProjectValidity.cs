@@ -15,9 +15,9 @@ namespace calravia.ixnonix.Entity2.Project
         private bool _projectValid = true;
         public Boolean ProjectValid
         {
-            // Computed from the error list alone; the setter stores _projectValid, which this
-            // getter never reads.
-            get { return _errors.Count > 0; }
+            // Valid only when no errors are recorded and the setter has not marked the
+            // project invalid.
+            get { return _projectValid && _errors.Count == 0; }
             set { _projectValid = value; }
         }
 
