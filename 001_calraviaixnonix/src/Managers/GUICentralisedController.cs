@@ -557,7 +557,8 @@ namespace calravia.ixnonix.managers
                             // The linked pages are removed after the item itself. If linkedPages
                             // was cleared above because the page is shared, no pages are removed
                             // here.
-                            if (linkedPages.Count > 0)
+                            if (linkedPages.Count > 0
+                                && _controller.Project.Pages[_controller.Project.PageIndex].GetItemAt(sourceRect.ContainerRow, sourceRect.ContainerCol) is NullGUIObjectInst)
                             { 
                                 _controller.Project.RemovePages(linkedPages, false);
                             }
