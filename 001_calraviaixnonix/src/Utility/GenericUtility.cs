@@ -299,7 +299,9 @@ namespace calravia.ixnonix.Utility
                         break;
                     }
                 }
+                graphics1.Dispose();
             }
+            bitmap.Dispose();
             return width;
         }
 
