@@ -86,7 +86,7 @@ namespace calravia.ixnonix.skins
             if (_availableSkins.Count > 1)
             {
                 int i = 0;
-                // An id of -1, or one that matches no skin, leaves _selectedSkin unset and the
+                // An id of -1, or one that matches no skin, selects the first skin and leaves the
                 // index at 0. The combo's selection handler then picks the first skin when the
                 // form loads.
                 if (selectedSkinID != -1)
@@ -103,6 +103,10 @@ namespace calravia.ixnonix.skins
                         }
                         i++;
                     }
+                }
+                if (_selectedSkin == null)
+                {
+                    _selectedSkin = _availableSkins[0];
                 }
             }
             else
