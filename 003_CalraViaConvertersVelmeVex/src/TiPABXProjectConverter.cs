@@ -497,7 +497,12 @@ namespace CalraVia.Converters.VelmeVex
                                 if (item.Add.Trim().Equals("0"))
                                 {
                                     xmlNodeList = rootElement.SelectNodes(item.FieldName + "[cid=" + item.CID + "]");
+                                    List<XmlNode> nodesToRemove = new List<XmlNode>();
                                     foreach (XmlNode tempNode in xmlNodeList)
+                                    {
+                                        nodesToRemove.Add(tempNode);
+                                    }
+                                    foreach (XmlNode tempNode in nodesToRemove)
                                     {
                                         tempNode.ParentNode.RemoveChild(tempNode);
                                     }
@@ -954,9 +959,9 @@ namespace CalraVia.Converters.VelmeVex
 
             if (destXPath.Contains(element))
             {
-                // Index advances by two, so only even positions are compared; an element at an odd
-                // position is not found and index ends past the array.
-                for (; index < destXPathArray.Length; index++, index++)
+                // Every position is compared; if no step matches the element, index ends at the
+                // array length.
+                for (; index < destXPathArray.Length; index++)
                 {
                     if (destXPathArray[index].Equals(element))
                         break;
