@@ -304,7 +304,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
 				    rectClip.Height = 1;
 
 			    // fills the background
-                if (enumSelf.Property.Tag.ToString() != "KO")
+                if (Convert.ToString(enumSelf.Property.Tag) != "KO")
                 {
 			        if(enumSelf.Property.Selected)
 			        {
