@@ -82,7 +82,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin {
 
       /// <summary>
       /// The getter returns a copy, so callers cannot change the internal list. The setter appends
-      /// rather than replacing, and refreshes the list box without calling enableCommands.
+      /// rather than replacing, refreshes the list box and re-applies the entry limit.
       /// </summary>
       public List<string> OpenArray {
          get {
@@ -97,6 +97,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin {
                this.openArray.Add(single);
             }
             UpdatesOpens();
+            enableCommands();
          }
       }
 
@@ -289,8 +290,13 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin {
                return;
             }
 
-            // An edit appends a new triple instead of replacing the old one, so the previous
-            // triple stays in the shared lists.
+            // An edit removes the previous triple from the shared lists and then stores the new one.
+            if (index != -1) {
+               commandList.RemoveAt(index);
+               commandIDList.RemoveAt(index);
+               objectIDList.RemoveAt(index);
+               commandKeyList.RemoveAt(index);
+            }
             if (commandKeyList.IndexOf((OpenAddress + "-" + CommandID + "-" + ObjectID)) == -1) {
                commandList.Add(OpenAddress);
                commandIDList.Add(CommandID);
