@@ -116,7 +116,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
                     {
                         // The row that was just checked is skipped, so it keeps its new true
                         // value.
-                        if(!ReferenceEquals(currRow, changedRow))
+                        if(!ReferenceEquals(currRow.DataRow, changedRow.DataRow))
                         {
                             currRow.BeginEdit();
                             currRow.Cells[e.Column].Value = false;
