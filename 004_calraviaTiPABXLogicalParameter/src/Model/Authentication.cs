@@ -25,9 +25,9 @@ namespace calravia.TiPABX.LogicalParameter.Model
         public string ToXML(int indent)
         {
             StringBuilder authSb = new StringBuilder();
-            // The password is written as is, without XML escaping, and an empty one gives an empty
+            // The password is written with XML escaping, and an empty one gives an empty
             // element.
-            authSb.AppendLine(StrUt.Indent(indent + 2) + "<pwd_open>" + PwdOpen + "</pwd_open>");
+            authSb.AppendLine(StrUt.Indent(indent + 2) + "<pwd_open>" + System.Security.SecurityElement.Escape(PwdOpen) + "</pwd_open>");
             return authSb.ToString();
         }
     }
