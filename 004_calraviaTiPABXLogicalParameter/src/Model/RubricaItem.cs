@@ -244,8 +244,8 @@ namespace calravia.TiPABX.LogicalParameter.Model
 		}
 
 		/// <summary>
-		/// Text values are written without XML escaping, so characters such as '&lt;' or '&amp;' in
-		/// a name or number end up in the output as they are.
+		/// Text values are XML-escaped, so characters such as '&lt;' or '&amp;' in
+		/// a name or number are written as entities.
 		/// </summary>
 		public string ToXML(int indent)
 		{
@@ -254,9 +254,9 @@ namespace calravia.TiPABX.LogicalParameter.Model
 			builder.AppendLine(StrUt.Indent(indent+2)+"<is_valid>"+(IsValid?1:0).ToString()+"</is_valid>");
 			builder.AppendLine(StrUt.Indent(indent+2)+"<ID>"+ID.ToString()+"</ID>");
 			builder.AppendLine(StrUt.Indent(indent+2)+"<type>"+Type.ToString()+"</type>");
-			builder.AppendLine(StrUt.Indent(indent+2)+"<nome>"+Nome+"</nome>");
-			builder.AppendLine(StrUt.Indent(indent+2)+"<numero>"+Numero+"</numero>");
-			builder.AppendLine(StrUt.Indent(indent+2)+"<email>"+EMail+"</email>");
+			builder.AppendLine(StrUt.Indent(indent+2)+"<nome>"+System.Security.SecurityElement.Escape(Nome)+"</nome>");
+			builder.AppendLine(StrUt.Indent(indent+2)+"<numero>"+System.Security.SecurityElement.Escape(Numero)+"</numero>");
+			builder.AppendLine(StrUt.Indent(indent+2)+"<email>"+System.Security.SecurityElement.Escape(EMail)+"</email>");
             builder.AppendLine(StrUt.Indent(indent + 2) + "<ringtone>" + Ringtone.ToString() + "</ringtone>");
             builder.AppendLine(StrUt.Indent(indent+2)+"<UID>"+UID.ToString()+"</UID>");
             builder.AppendLine(StrUt.Indent(indent + 0) + "</item>");
