@@ -564,7 +564,7 @@ namespace calravia.TiPABX.LogicalParameter.Parser
                 // se ci sono meno items del massimo si aggiungono quelli mancanti di default
                 if (rubrica.Items.Count < Rubrica.MaxItemsNumber)
                 {
-                    for (int i = rubrica.Items.Count > 0 ? rubrica.Items.Count - 1 : 0; i < Rubrica.MaxItemsNumber; i++)
+                    for (int i = rubrica.Items.Count; i < Rubrica.MaxItemsNumber; i++)
                     {
                         rubrica.AddItem();
                     }
@@ -641,7 +641,7 @@ namespace calravia.TiPABX.LogicalParameter.Parser
                         descr = derivato.SelectSingleNode("descrizione").InnerText.Trim();
                     }
                     // The description defaults to empty when descrizione is missing.
-                    nonBtDer.Add(new DerivatoBean(Convert.ToInt32(id), descr));
+                    nonBtDer.Add(new DerivatoBean(id.Equals(string.Empty) ? 0 : Convert.ToInt32(id), descr));
                 }
             }
             return nonBtDer;
