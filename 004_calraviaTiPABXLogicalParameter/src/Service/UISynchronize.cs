@@ -134,6 +134,7 @@ namespace calravia.TiPABX.LogicalParameter.Service
         /// </summary>
         private void pgMap_PropertyChangedEvent()
         {
+            this.SetPrjModify();
             if (this.projectModifiedEvent != null)
             {
                 this.projectModifiedEvent();
@@ -579,7 +580,13 @@ namespace calravia.TiPABX.LogicalParameter.Service
             // In wizard mode root shows only one first-level node. The others stay reachable
             // through htFirstLevelNodes, so a later step can reattach them.
             this.root.Nodes.Clear();
-            this.root.Nodes.Add(fNode);
+            if (fNode == this.root)
+            {
+                foreach (string k in new string[] { "setup", "scenari", "addressBook", "commands", "blocks", "nations" })
+                    this.root.Nodes.Add((BTTreeNode)this.htFirstLevelNodes[k]);
+            }
+            else
+                this.root.Nodes.Add(fNode);
             SelectTreeNode(fNode);
             // The step comes from the key, and an unknown key maps to Root.
             this.currWizStep = this.GetStepFromKey(nodeKey);
