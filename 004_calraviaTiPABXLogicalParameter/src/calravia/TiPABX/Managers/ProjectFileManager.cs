@@ -248,12 +248,13 @@ namespace calravia.TiPABX.Managers
                 }
 
                 _confManagerTmp = new ConfManager();
-                // This XML is read before ConvertConfFileToSingle rewrites conf.xml on disk, so
-                // swVer and the later CommitOpen work on the content as it was unpacked, not on
-                // the converted file.
                 LoadConfigurationFile(_confManagerTmp, workingFolder, true);
 
                 ConvertConfFileToSingle(workingFolder, out saveProject);
+
+                // conf.xml is read again after ConvertConfFileToSingle rewrote it, so swVer and
+                // the later CommitOpen work on the converted file.
+                LoadConfigurationFile(_confManagerTmp, workingFolder, false);
 
                 short index;
                 int swVerIndex = _confManagerTmp.InnerXml.IndexOf("ver_sw");
