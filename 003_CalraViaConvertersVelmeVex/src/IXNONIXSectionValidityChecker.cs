@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using CalraVia.Core.Exceptions;
 using CalraVia.Core.Utils;
@@ -320,7 +321,7 @@ namespace CalraVia.Converters.VelmeVex
 
             //Remove all 'bt' pabx_parameters derivato nodes
             guiItemNodes= SecondPageNode.SelectNodes(itemXpath + derivatoBTCid + "]");
-            foreach (XmlNode item in guiItemNodes)
+            foreach (XmlNode item in guiItemNodes.Cast<XmlNode>().ToList())
             {
                 relevantIDs.Add(System.Convert.ToInt32((item.SelectSingleNode(IXNONIXSectionValidityChecker.ConfIDNode).InnerText)));
                 // Keyed by l_der text. Two removed items with the same l_der make Add throw, and
@@ -330,7 +331,7 @@ namespace CalraVia.Converters.VelmeVex
             }
             //Remove all 'non bt' pabx_parameters derivato nodes
             guiItemNodes = SecondPageNode.SelectNodes(itemXpath + derivatoNonBTCid + "]");
-            foreach (XmlNode item in guiItemNodes)
+            foreach (XmlNode item in guiItemNodes.Cast<XmlNode>().ToList())
             {
                 relevantIDs.Add(System.Convert.ToInt32((item.SelectSingleNode(IXNONIXSectionValidityChecker.ConfIDNode).InnerText)));
                LDerSquareHash.Add(item.SelectSingleNode(IXNONIXSectionValidityChecker.LDerNode).InnerText, item.SelectSingleNode(IXNONIXSectionValidityChecker.SquareNode).InnerText);
@@ -444,7 +445,7 @@ namespace CalraVia.Converters.VelmeVex
             List<int> relevantIDs = new List<int>();
 
             guiItemNodes = ThirdPageNode.SelectNodes(itemXpath + lineaUrbCid + "]");
-            foreach (XmlNode item in guiItemNodes)
+            foreach (XmlNode item in guiItemNodes.Cast<XmlNode>().ToList())
             {
                 relevantIDs.Add(System.Convert.ToInt32((item.SelectSingleNode(IXNONIXSectionValidityChecker.ConfIDNode).InnerText)));
                 // Keyed by the ID text as written. Two removed items with the same ID make Add
