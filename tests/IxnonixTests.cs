@@ -372,6 +372,9 @@ namespace TiPABX.Tests
             Command("btnNext");
             Assert.Equal(1, Project.PageIndex);
             Assert.Equal(2, TabCount);
+            // Only the group's replica follows: the designer stays on the page it shows.
+            Command("btnNext");
+            Assert.Equal(1, Project.PageIndex);
 
             PageTabs.SelectedPanel = PageTabs.Panels[1];
             Application.DoEvents();

@@ -352,6 +352,22 @@ namespace TiPABX.Tests
             Assert.Equal("1", conf.SelectSingleNode("conf/pabx_parameters/blocks/presenza").InnerText);
             Assert.Equal("*1*11*22##", conf.SelectSingleNode("conf/setup/sicurezza/bloccoopen/open02").InnerText);
             Assert.Equal("*15*00*10##", conf.SelectSingleNode("conf/pabx_parameters/scenari/scenario/startonopen/action/open").InnerText);
+
+            // Seven blocked codes still leave an empty eighth row for one more.
+            OnDialog<PluginAreaCodes>(p =>
+            {
+                GridEXRow[] rows = Field<GridEX>(p, "gridBlockedAreaCodes").GetRows();
+                for (int i = 2; i < 7; i++)
+                    rows[i].Cells["AreaCode"].Value = "70" + i;
+                Click(p, "uiButtonOK");
+            });
+            ClickButton(areaCodes, ButtonRow(areaCodes));
+            OnDialog<PluginAreaCodes>(p =>
+            {
+                Assert.Equal(8, Field<GridEX>(p, "gridBlockedAreaCodes").GetRows().Length);
+                Click(p, "uiButtonCancel");
+            });
+            ClickButton(areaCodes, ButtonRow(areaCodes));
         }
 
         [Fact]
@@ -436,6 +452,7 @@ namespace TiPABX.Tests
                 Click(p, "uiButtonOK");
                 Assert.True(p.Visible);
                 item.Numero = "0255555";
+                item.Nome = "R&D <magazzino>";
                 Click(p, "uiButtonOK");
             });
             ClickButton(rubrica, ButtonRow(rubrica));
@@ -448,6 +465,8 @@ namespace TiPABX.Tests
             });
             ClickButton(rubrica, ButtonRow(rubrica));
 
+            // A save that fails shows its error in a box, closed here so the checks below report it.
+            OnForm(f => f.GetType().Name == "MessageBoxForm", box => box.Close());
             manager.SaveConf();
             XmlDocument conf = Conf();
             XmlNode festivo = conf.SelectSingleNode("conf/pabx_parameters/sched_scen/profile[descr='Festivo']");
@@ -458,6 +477,7 @@ namespace TiPABX.Tests
             Assert.Equal(festivoId, conf.SelectSingleNode("conf/pabx_parameters/sched_scen/week/d_6/exec").InnerText);
             Assert.Equal("1", conf.SelectSingleNode("conf/pabx_parameters/sched_scen/week/d_3/exec").InnerText);
             Assert.Equal("0255555", conf.SelectSingleNode("conf/pabx_parameters/rubrica/item[ID='2']/numero").InnerText);
+            Assert.Equal("R&D <magazzino>", conf.SelectSingleNode("conf/pabx_parameters/rubrica/item[ID='2']/nome").InnerText);
             Assert.Equal("Ufficio", conf.SelectSingleNode("conf/pabx_parameters/rubrica/item[ID='1']/nome").InnerText);
         }
 
