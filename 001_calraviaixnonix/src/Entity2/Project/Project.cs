@@ -244,9 +244,7 @@ namespace calravia.ixnonix.Entity2.Project {
             }
             while (end == false);
 
-            string gcc3326WA = stringBuilder.ToString();
-
-            return gcc3326WA;
+            return stringBuilder.ToString();
         }
 
         internal int GetPrevPage() {
