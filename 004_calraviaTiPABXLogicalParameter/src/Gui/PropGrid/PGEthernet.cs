@@ -126,21 +126,20 @@ namespace calravia.TiPABX.LogicalParameter.Gui.PropGrid
             {
                 // The base handler runs first here, so it runs twice for an address type change.
                 base.OnPropertyChanged(e);
-                // The type is compared by its localized text, so index0 of the address type list
-                // is read as static; the match depends on the current language resource.
-                bool flagStatic = (e.PropertyEnum.Property.Value.DisplayString.Equals(RM.GetString(EthernetDescriptor.addressType_list_index0))) ? true : false;
+                // The type is compared by its localized text: index0 of the address type list is
+                // DHCP; the match depends on the current language resource.
+                bool flagDHCP = e.PropertyEnum.Property.Value.DisplayString.Equals(RM.GetString(EthernetDescriptor.addressType_list_index0));
                 PropertyEnumerator prop = FindProperty(IdIPAddress);
-                // With the static type the five address fields are disabled; any other type
-                // enables them.
-                EnableProperty(prop, (!flagStatic));
+                // With DHCP the five address fields are disabled; the static type enables them.
+                EnableProperty(prop, (!flagDHCP));
                 prop = FindProperty(IdSubnetMask);
-                EnableProperty(prop, (!flagStatic));
+                EnableProperty(prop, (!flagDHCP));
                 prop = FindProperty(IdRouterIP);
-                EnableProperty(prop, (!flagStatic));
+                EnableProperty(prop, (!flagDHCP));
                 prop = FindProperty(IdPrimaryDNS);
-                EnableProperty(prop, (!flagStatic));
+                EnableProperty(prop, (!flagDHCP));
                 prop = FindProperty(IdSecondaryDNS);
-                EnableProperty(prop, (!flagStatic));
+                EnableProperty(prop, (!flagDHCP));
             }
             base.OnPropertyChanged(e);
         } 
