@@ -221,12 +221,11 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
             // rows. Example: 3 stored codes take ordinals 1 to 3 and the loop adds empty rows 4 to
             // 8. With 7 codes, i is 8 and the loop adds the single empty row 8; with 8 or more
             // codes, no padding is added.
-            if (i <= 8)
-                for (int j = i; j <= 8; j++)
-                {
-                    ds = new AreaCodesDataSource(j, string.Empty);
-                    blockedAreaCodes.Add(ds);
-                }
+            for (int j = i; j <= 8; j++)
+            {
+                ds = new AreaCodesDataSource(j, string.Empty);
+                blockedAreaCodes.Add(ds);
+            }
 
             // carico l'elenco dei prefissi non bloccati
             i = 1;
@@ -241,12 +240,11 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
             }
             // Same padding as the blocked list: a list with fewer than eight codes gets empty rows
             // up to ordinal 8.
-            if (i <= 8)
-                for (int j=i;j<=8;j++)
-                {
-                    ds = new AreaCodesDataSource(j, string.Empty);
-                    notBlockedAreaCodes.Add(ds);
-                }
+            for (int j=i;j<=8;j++)
+            {
+                ds = new AreaCodesDataSource(j, string.Empty);
+                notBlockedAreaCodes.Add(ds);
+            }
         }
 
         /**
