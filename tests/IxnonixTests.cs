@@ -577,6 +577,9 @@ namespace TiPABX.Tests
             {
                 Start();
                 NewProject("nuovo.pbx");
+                DragItem(Cell(0, 1), Field<Label>(AppHelper.IXNONIXManager.IXNONIXControl, "labelGarbage"));
+                Assert.Contains(GenericUtility.GetString("err.itemMinOccurencesKO", "1"), messages.Single());
+                messages.Clear();
                 IxnonixTests.Click(Cell(0, 2), MouseButtons.Left);
                 Field<ItemPropertyGrid>(AppHelper.IXNONIXManager.IXNONIXControl, "itemPropertyGrid").CommitValue(Project.Pages[0].GetItemAt(0, 2).Properties["expansions"].LinkedSPGPrp, "4");
                 Command("btnNext");
