@@ -107,16 +107,16 @@ namespace TiPABX.Tests
         }
 
         [Fact]
-        public void CitoRuleFaultsOnlyAdjacentLinesOnTheSameCito()
+        public void CitoRuleFaultsTwoLinesOnTheSameCito()
         {
             LineeUrbane linee = new LineeUrbane();
             linee.Linee.Add(new LineaUrbana { Id = 1, DosaCito1 = 1 });
             linee.Linee.Add(new LineaUrbana { Id = 2 });
-            linee.Linee.Add(new LineaUrbana { Id = 3, DosaCito1 = 1 });
+            linee.Linee.Add(new LineaUrbana { Id = 3, DosaCito2 = 1 });
             Assert.False(linee.AreMoreLinesEnableOnSameCito());
 
-            linee.Linee[1].DosaCito2 = 1;
-            linee.Linee[2].DosaCito2 = 1;
+            // Lines 1 and 3, with a line between them.
+            linee.Linee[2].DosaCito1 = 1;
             Assert.True(linee.AreMoreLinesEnableOnSameCito());
         }
 

@@ -8,6 +8,7 @@ using calravia.ixnonix.PropertyGrids;
 using calravia.TiPABX;
 using calravia.TiPABX.LogicalParameter.Model;
 using calravia.TiPABX.Managers;
+using calravia.TiPABX.src.PhysicalParameter.IxnoNix.Converter;
 using calravia.TiPABX.Utility;
 using CalraVia.Core.Utils;
 using Xunit;
@@ -129,6 +130,22 @@ namespace TiPABX.Tests
             Assert.Equal("Cucina", Texts(conf, "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
             Assert.Equal("54321", Texts(conf, "configuratore/setup/sicurezza/pwd_open"));
             Assert.Empty(messages);
+
+            // The conversion the designer's save runs keeps the children of pabx it does not
+            // write, and saves nothing when it cannot write the extensions.
+            XmlDocument doc = new XmlDocument();
+            doc.Load(conf);
+            doc.SelectSingleNode("configuratore/pabx_parameters/pabx").AppendChild(doc.CreateElement("scenario_attivo")).InnerText = "01";
+            XmlNode derivati = doc.SelectSingleNode("configuratore/pabx_parameters/derivati");
+            doc.Save(conf);
+            new ProjectConverter(conf).Run();
+            Assert.Equal("01", Texts(conf, "configuratore/pabx_parameters/pabx/scenario_attivo"));
+
+            derivati.ParentNode.RemoveChild(derivati);
+            doc.Save(conf);
+            string withoutExtensions = File.ReadAllText(conf);
+            Assert.Throws<NullReferenceException>(() => new ProjectConverter(conf).Run());
+            Assert.Equal(withoutExtensions, File.ReadAllText(conf));
         }
 
         /// <summary>The description of the first extension of the designer's project.</summary>

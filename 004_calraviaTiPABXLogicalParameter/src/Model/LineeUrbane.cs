@@ -61,9 +61,8 @@ namespace calravia.TiPABX.LogicalParameter.Model
         }
 
         /// <summary>
-        /// Returns true only when two lines next to each other in the list both set the same CITO
-        /// flag to 1. The flag is reset on every line, so with CITO1 values 1, 0, 1 the result is
-        /// false.
+        /// Returns true when two lines of the list, next to each other or not, both set the same
+        /// CITO flag to 1; with CITO1 values 1, 0, 1 the result is true.
         /// </summary>
         public bool AreMoreLinesEnableOnSameCito()
         {
@@ -74,10 +73,10 @@ namespace calravia.TiPABX.LogicalParameter.Model
             {
                 if (cito1Enabled && lu.DosaCito1 == 1)
                     return true;
-                cito1Enabled = (lu.DosaCito1 == 1);
+                cito1Enabled |= (lu.DosaCito1 == 1);
                 if (cito2Enabled && lu.DosaCito2 == 1)
                     return true;
-                cito2Enabled = (lu.DosaCito2 == 1);
+                cito2Enabled |= (lu.DosaCito2 == 1);
             }
 
             return false;

@@ -46,6 +46,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
         private MediaOperationType currMediaOper;
         private DateTime dtStartRecording;
         private int msgMinLength;
+        private string msgWavFile;
 
         public PluginLanguageAndNation(string tmpFolder)
         {
@@ -204,6 +205,9 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
                 uiButtonOK.Enabled = false;
                 uiButtonCancel.Enabled = false;
                 currMediaOper = MediaOperationType.Record;
+                // The file is taken from the row selected now, so the recording is saved over
+                // that row's prompt even if another row is selected before the stop.
+                msgWavFile = getWavFileFullPath();
 
                 RecordAudio();
                 dtStartRecording = System.DateTime.Now;
@@ -496,7 +500,7 @@ namespace calravia.TiPABX.LogicalParameter.Gui.plugin
                     timerMaxLength.Stop();
                     if (SaveFile)
                     {
-                        string tmp = getWavFileFullPath();
+                        string tmp = msgWavFile;
                         if (!tmp.Trim().Equals(string.Empty))
                         {
                             string pathFile = System.IO.Path.Combine(this.temporaryFolder, tmp);

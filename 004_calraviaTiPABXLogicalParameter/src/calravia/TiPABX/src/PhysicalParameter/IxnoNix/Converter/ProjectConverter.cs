@@ -542,6 +542,8 @@ namespace calravia.TiPABX.src.PhysicalParameter.IxnoNix.Converter
             }
             catch (Exception)
             {
+                // The extensions may already be removed, so the document must not be saved.
+                throw;
             }
         }
 
@@ -689,6 +691,11 @@ namespace calravia.TiPABX.src.PhysicalParameter.IxnoNix.Converter
                 // The current nation is set again here, because the PABX block is rewritten with
                 // it.
                 AppAttributes.currPABXNation = pabx.Nation;
+
+                // The other children, such as scenario_attivo, are kept as they are.
+                foreach (XmlNode child in pabxNode.ChildNodes)
+                    if (child is XmlElement && Array.IndexOf(new string[] { "pwd_admin", "pwd_user", "lp", "nation" }, child.Name) < 0)
+                        builder.AppendLine("  " + child.OuterXml);
 
                 pabxNode.InnerXml = builder.ToString();
             }
