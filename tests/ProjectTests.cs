@@ -110,6 +110,7 @@ namespace TiPABX.Tests
                 if (page.Cid == 2)
                     page.GetItemsList(false, 107)[0].Properties.SetValue("description", "Cucina");
             }
+            IXNONIXHelper.controller.GetProject().Pages[0].GetItemsList(false, 101)[0].Properties.SetValue("pwd_admin", "12&34");
             Click(form, "uiButtonSave");
 
             // The open password changed in the logical-parameter editor, saved on the final step.
@@ -129,6 +130,7 @@ namespace TiPABX.Tests
             Assert.Equal("Cucina", Texts(conf, "configuratore/gui/page[cid=2]/item[ID=1]/description"));
             Assert.Equal("Cucina", Texts(conf, "configuratore/pabx_parameters/derivati/derivato[ID=1]/descrizione"));
             Assert.Equal("54321", Texts(conf, "configuratore/setup/sicurezza/pwd_open"));
+            Assert.Equal("12&34", Texts(conf, "configuratore/pabx_parameters/pabx/pwd_admin"));
             Assert.Empty(messages);
 
             // The conversion the designer's save runs keeps the children of pabx it does not

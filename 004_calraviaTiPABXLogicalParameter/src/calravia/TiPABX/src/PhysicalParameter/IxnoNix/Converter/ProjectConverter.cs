@@ -679,8 +679,8 @@ namespace calravia.TiPABX.src.PhysicalParameter.IxnoNix.Converter
                 StringBuilder builder = new StringBuilder();
 
                 builder.AppendLine();
-                builder.AppendLine("  <pwd_admin>" + pabx.PWDAdmin + "</pwd_admin> ");
-                builder.AppendLine("  <pwd_user>" + pabx.PWDUser + "</pwd_user> ");
+                builder.AppendLine("  <pwd_admin>" + System.Security.SecurityElement.Escape(pabx.PWDAdmin) + "</pwd_admin> ");
+                builder.AppendLine("  <pwd_user>" + System.Security.SecurityElement.Escape(pabx.PWDUser) + "</pwd_user> ");
                 
                 // LocalPref comes from ReadLinee, so WritePABX depends on ReadProject having
                 // finished first.
